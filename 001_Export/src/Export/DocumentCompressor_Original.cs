@@ -12,7 +12,7 @@ using System.Text;
 
 namespace Export
 {
-    internal sealed class BufferPool
+    internal sealed partial class BufferPool
     {
         private static readonly object syncRoot;
 
@@ -31,8 +31,8 @@ namespace Export
         /// </summary>
         static BufferPool()
         {
-            firstBuffer = MemoryStreamHolder.MemoryBuffer;
-            secondBuffer = MemoryStreamHolder.MemoryBuffer;
+            firstBuffer = Presentation.StreamBuffer.Buffer;
+            secondBuffer = Presentation.StreamBuffer.Buffer;
             maxValue = int.MaxValue;
             minValue = int.MinValue;
             firstBuffer = SelfHolder333.CreateStream(0);

@@ -32,48 +32,48 @@ namespace Export
 		{
 			documentExtensions = new List<string>
 			{
-				EnumLoadType.Doc.GetDescription(),
-				EnumLoadType.Docx.GetDescription(),
-				EnumLoadType.Docm.GetDescription(),
-				EnumLoadType.Dot.GetDescription(),
-				EnumLoadType.Dotx.GetDescription(),
-				EnumLoadType.Dotm.GetDescription(),
-				EnumLoadType.Rtf.GetDescription(),
-				EnumLoadType.Odt.GetDescription(),
-				EnumLoadType.Ott.GetDescription(),
-				EnumLoadType.Txt.GetDescription(),
-				EnumLoadType.Html.GetDescription(),
-				EnumLoadType.Pdf.GetDescription()
+				EnumLoadType.DOC.GetDescription(),
+				EnumLoadType.DOCX.GetDescription(),
+				EnumLoadType.DOCM.GetDescription(),
+				EnumLoadType.DOT.GetDescription(),
+				EnumLoadType.DOTX.GetDescription(),
+				EnumLoadType.DOTM.GetDescription(),
+				EnumLoadType.RTF.GetDescription(),
+				EnumLoadType.ODT.GetDescription(),
+				EnumLoadType.OTT.GetDescription(),
+				EnumLoadType.TXT.GetDescription(),
+				EnumLoadType.HTML.GetDescription(),
+				EnumLoadType.PDF.GetDescription()
 			};
 			imageExtensions = new List<string>
 			{
-				EnumLoadType.Svg.GetDescription(),
-				EnumLoadType.Vml.GetDescription(),
-				EnumLoadType.Emf.GetDescription(),
-				EnumLoadType.Jpg.GetDescription(),
-				EnumLoadType.Png.GetDescription()
+				EnumLoadType.SVG.GetDescription(),
+				EnumLoadType.VML.GetDescription(),
+				EnumLoadType.EMF.GetDescription(),
+				EnumLoadType.JPG.GetDescription(),
+				EnumLoadType.PNG.GetDescription()
 			};
 			presentationExtensions = new List<string>
 			{
-				EnumLoadType.Ppt.GetDescription(),
-				EnumLoadType.Pptx.GetDescription(),
-				EnumLoadType.Pptm.GetDescription(),
-				EnumLoadType.Pps.GetDescription(),
-				EnumLoadType.Ppsx.GetDescription(),
-				EnumLoadType.Ppsm.GetDescription(),
-				EnumLoadType.Pot.GetDescription(),
-				EnumLoadType.Potx.GetDescription(),
-				EnumLoadType.Odp.GetDescription()
+				EnumLoadType.PPT.GetDescription(),
+				EnumLoadType.PPTX.GetDescription(),
+				EnumLoadType.PPTM.GetDescription(),
+				EnumLoadType.PPS.GetDescription(),
+				EnumLoadType.PPSX.GetDescription(),
+				EnumLoadType.PPSM.GetDescription(),
+				EnumLoadType.POT.GetDescription(),
+				EnumLoadType.POTX.GetDescription(),
+				EnumLoadType.ODP.GetDescription()
 			};
 			spreadsheetExtensions = new List<string>
 			{
-				EnumLoadType.Xls.GetDescription(),
-				EnumLoadType.Xlsx.GetDescription(),
-				EnumLoadType.Xlsm.GetDescription(),
-				EnumLoadType.Xlsb.GetDescription(),
-				EnumLoadType.Xltx.GetDescription(),
-				EnumLoadType.Csv.GetDescription(),
-				EnumLoadType.Ods.GetDescription()
+				EnumLoadType.XLS.GetDescription(),
+				EnumLoadType.XLSX.GetDescription(),
+				EnumLoadType.XLSM.GetDescription(),
+				EnumLoadType.XLSB.GetDescription(),
+				EnumLoadType.XLTX.GetDescription(),
+				EnumLoadType.CSV.GetDescription(),
+				EnumLoadType.ODS.GetDescription()
 			};
 		}
 
@@ -393,12 +393,12 @@ namespace Export
 		public void LoadFolder(DirectoryItem folder)
 		{
 			SelectedFolder = folder;
-			List<FileItem> files = SelectedFolder.Files;
+			List<FileItem> files = SelectedFolder.FileItems;
 			// Every file's size is read, including the .tmp files that are left out of the list
 			// just below.
-			files.ForEach(file => file.Size = new FileInfo(file.FileFullName).Length);
+			files.ForEach(file => file.Length = new FileInfo(file.Path).Length);
 			// Ignores case, so ".TMP" files are left out as well.
-			SearchResults = SelectedFolder.Files.Where(file => Path.GetExtension(file.FilePath).ToLower() != ".tmp").ToList();
+			SearchResults = SelectedFolder.FileItems.Where(file => Path.GetExtension(file.Path).ToLower() != ".tmp").ToList();
 			FilesToDisplay = new ObservableCollection<FileItem>(SearchResults);
 		}
 
@@ -429,7 +429,7 @@ namespace Export
 				{
 					return;
 				}
-				SelectedFile.IsEnabled = false;
+				SelectedFile.IsEnable = false;
 				IsProcessing = true;
 				// Conversion runs on a pool thread and sets page properties from there; exceptions
 				// come back through the await and are logged.
@@ -446,7 +446,7 @@ namespace Export
 				// the one that was disabled.
 				if (SelectedFile != null)
 				{
-					SelectedFile.IsEnabled = true;
+					SelectedFile.IsEnable = true;
 				}
 				GC.Collect();
 			}
@@ -579,32 +579,32 @@ namespace Export
 		private bool MatchesSearch(FileItem file)
 		{
 			// An empty SearchText matches every name, since IndexOf of an empty string returns 0.
-			return Path.GetFileName(file.FilePath).IndexOf(SearchText, StringComparison.OrdinalIgnoreCase) >= 0;
+			return Path.GetFileName(file.Path).IndexOf(SearchText, StringComparison.OrdinalIgnoreCase) >= 0;
 		}
 
 		private void ConvertSelectedFileToPages()
 		{
-			string extension = Path.GetExtension(SelectedFile.FilePath);
+			string extension = Path.GetExtension(SelectedFile.Path);
 			// These three extensions are compared case-sensitively; the later lists ignore case.
 			if (new string[2] { ".svg", ".vml" }.Contains(extension))
 			{
-				ConverterPlaceholder.ConvertVectorImage(SelectedFile.FileFullName, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertVectorImage(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (Path.GetExtension(SelectedFile.FilePath) == ".emf")
+			else if (Path.GetExtension(SelectedFile.Path) == ".emf")
 			{
-				ConverterPlaceholder.ConvertEmf(SelectedFile.FileFullName, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertEmf(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (documentExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.FilePath), StringComparison.OrdinalIgnoreCase)))
+			else if (documentExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				ConverterPlaceholder.ConvertDocument(SelectedFile.FileFullName, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertDocument(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (presentationExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.FilePath), StringComparison.OrdinalIgnoreCase)))
+			else if (presentationExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				PresentationTextSource.Convert(SelectedFile.FileFullName, ViewModelBase.TempFolderPath, out pagePaths);
+				PresentationTextSource.Convert(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (spreadsheetExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.FilePath), StringComparison.OrdinalIgnoreCase)))
+			else if (spreadsheetExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				WorksheetTextExporter.Convert(SelectedFile.FileFullName, ViewModelBase.TempFolderPath, out pagePaths);
+				WorksheetTextExporter.Convert(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			// With zero pages, CurrentPage and lastValidPage keep their previous values and
 			// HTMLPage stays empty.
@@ -624,22 +624,22 @@ namespace Export
 		{
 			// Path.GetExtension is applied to both sides and compared ordinally, so a case
 			// difference such as ".DOCX" against ".docx" does not match.
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.FilePath);
+			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
 		}
 
 		private bool IsImageExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.FilePath);
+			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
 		}
 
 		private bool IsPresentationExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.FilePath);
+			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
 		}
 
 		private bool IsSpreadsheetExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.FilePath);
+			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
 		}
 	}
 }

@@ -236,6 +236,11 @@ namespace Export
 
         public int TotalFolders => QueuedDirectories.Count;
 
+        /// <summary>
+        /// The folders queued for export, shared by every instance like the other export options.
+        /// </summary>
+        public List<DirectoryItem> QueuedDirectories => OpenFileWindow.DirectoryList;
+
         #endregion
 
         #region CurrentExportFolder        
@@ -273,7 +278,7 @@ namespace Export
         #endregion
 
         #region ExportType     
-        public bool IsCurrentLoadType => CurrentLoadType;
+        public bool IsCurrentLoadType => CurrentLoadType != EnumLoadType.None;
 
         public EnumExportType ExportType
         {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using FileConverter.Model;
-using FileConverter.Forms;
 using _4n6UI.MVVM;
 using FileConverter.Enums;
 using System.IO;
@@ -21,7 +20,7 @@ using Microsoft.Win32;
 using System.Linq;
 using _4n6;
 using _4n6.Models;
-using DocumentCompressor.Properties;
+using FileConverter.Properties;
 
 #endregion
 
@@ -91,6 +90,19 @@ namespace Export
         #endregion
 
         #region Public Properties
+
+        /// <summary>
+        /// The one workspace of the program: the main window shows it and the export view models
+        /// report their state to it.
+        /// </summary>
+        public static ExportWorkspaceViewModel Instance { get; } = new ExportWorkspaceViewModel();
+
+        public WorkspaceExplorer Explorer { get; } = new WorkspaceExplorer();
+
+        /// <summary>
+        /// Set once a load has scanned the source tree; an export start clears it.
+        /// </summary>
+        public bool IsSceanningCompleted { get; set; }
 
         public bool IsMailAccess
         {
@@ -996,7 +1008,7 @@ namespace Export
 
                 if (fldr.ShowDialog() == CommonFileDialogResult.Ok)
                 {
-                    LoadType = flag;
+                    CurrentLoadType = flag;
                     IsPopupOpen = false;
                     RefreshAfterSelection();
                     LoadSourceFolder(fldr.FileName);
@@ -1033,7 +1045,7 @@ namespace Export
                     if (fldr.FileNames.Count() > 0)
                     {
                         IsPopupOpen = false;
-                        LoadType = flag;
+                        CurrentLoadType = flag;
                         RefreshAfterSelection();
                         LoadSourceFiles(fldr.FileNames.ToArray());
                     }
@@ -1059,7 +1071,7 @@ namespace Export
             {
                 if (System.Windows.Forms.MessageBox.Show("Are you sure you want to clear all the loaded files and folders?", System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    LoadType = EnumLoadType.None;
+                    CurrentLoadType = EnumLoadType.None;
                     StartProcess();
                 }
             }
@@ -1098,7 +1110,7 @@ namespace Export
                 // The export view replaces the current preview in CurrentVM.
                 CreateExportViewer();
                 ExportDocumentCompressorVM.ViewModel.SetExportType(exportType);
-                ExportDocumentCompressorVM.ViewModel.LoadType = LoadType;
+                ExportDocumentCompressorVM.ViewModel.CurrentLoadType = CurrentLoadType;
                 ExportDocumentCompressorVM.ViewModel.Execute(OnExportCompleted);
                 IsProcessing = false;
                 IsExportInitialized = true;
@@ -1173,8 +1185,9 @@ namespace Export
                 // AllFolders must be set before PopulateActionVisiblity, which walks it.
                 this.Folders = new ObservableCollection<DirectoryItem>(df);
                 this.AllFolders = this.Folders.ToList();
-                ExportInfo.Reset(LoadType);
+                ExportInfo.Reset(CurrentLoadType);
                 IsFolderLoaded = true;
+                IsSceanningCompleted = true;
                 PopulateActionVisiblity();
                 SendSyncNotifications();
             }
@@ -1190,7 +1203,7 @@ namespace Export
         /// </summary>
         private string GetUniqueName()
         {
-            return "Files" + LoadType.ToString() + "_Group";
+            return "Files" + CurrentLoadType.ToString() + "_Group";
         }
 
         /// <summary>
@@ -1203,19 +1216,20 @@ namespace Export
             AddRecentItems(true, imgs);
             List<DirectoryItem> df = new List<DirectoryItem>();
             DirectoryItem di = new DirectoryItem();
-            di.ItemsToProcess = imgs.ToList();
+            di.Files = imgs.ToList();
             di.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
             // The group name comes from GetUniqueName.
-            di.DisplayName = GetUniqueName();
+            di.Name = GetUniqueName();
             // The group's FullName is the directory of the first path only. Files from other
             // folders are still grouped under it.
-            di.FullName = Path.GetDirectoryName(di.ItemsToProcess.First());
+            di.Path = Path.GetDirectoryName(di.Files.First());
             df.Add(di);
 
             this.Folders = new ObservableCollection<DirectoryItem>(df);
             this.AllFolders = Folders.ToList();
-            ExportInfo.Reset(LoadType);
+            ExportInfo.Reset(CurrentLoadType);
             IsFolderLoaded = true;
+            IsSceanningCompleted = true;
             PopulateActionVisiblity();
             SendSyncNotifications();
         }
@@ -1230,7 +1244,7 @@ namespace Export
 
         private void CreateDocumentViewer()
         {
-            DocumentViewerVM = ViewVMBase.GetInstance<DocumentViewModel>(typeof(DocumentView), typeof(DocumentViewModel));
+            DocumentViewerVM = ViewVMBase.GetInstance<DocumentViewModel>(typeof(ContentPanel), typeof(DocumentViewModel));
         }
 
         /// <summary>
@@ -1281,7 +1295,7 @@ namespace Export
 
         private void CreateExportViewer()
         {
-            ExportDocumentCompressorVM = ViewVMBase.GetInstance<ConversionViewModel>(typeof(ConversionView), typeof(ConversionViewModel));
+            ExportDocumentCompressorVM = ViewVMBase.GetInstance<ConversionViewModel>(typeof(OptionsPanel), typeof(ConversionViewModel));
             CurrentVM = ExportDocumentCompressorVM;
         }
 
@@ -1316,22 +1330,22 @@ namespace Export
 
             try
             {
-                List<string> sg = LoadType.GetSupportedExtensions();
+                List<string> sg = CurrentLoadType.GetSupportedExtensions();
                 DirectoryInfo dir = new DirectoryInfo(path);
 
                 // Set properties.
-                temp.DisplayName = dir.Name;
-                temp.FullName = dir.FullName;
+                temp.Name = dir.Name;
+                temp.Path = dir.FullName;
                 temp.FolderType = EnumFolderType.Folder;
                 temp.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
                 temp.Parent = di;
                 // SubDirectories is assigned before ItemsToProcess. A denied GetDirectories call
                 // therefore skips the file list as well.
-                temp.SubDirectories = this.EnumerateChildFolders(temp, temp.FullName).ToList();
+                temp.SubFolders = this.EnumerateChildFolders(temp, temp.Path).ToList();
                 // FileInfo.Extension includes the dot and is lowercased here, so "Data.TXT" is
                 // compared as ".txt". The supported-extension list must hold lowercase,
                 // dot-prefixed entries.
-                temp.ItemsToProcess = dir.GetFiles().Where(p => sg.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
+                temp.Files = dir.GetFiles().Where(p => sg.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
             }
             catch (UnauthorizedAccessException)
             {
@@ -1412,29 +1426,29 @@ namespace Export
         {
             try
             {
-                LoadType = item.FileType;
-                if (File.Exists(item.DisplayValue) || Directory.Exists(item.DisplayValue))
+                CurrentLoadType = item.LoadType;
+                if (File.Exists(item.Path) || Directory.Exists(item.Path))
                 {
                     if (item.IsFile)
                     {
                         IsPopupOpen = false;
                         string[] naadFis = new string[1];
-                        naadFis[0] = item.DisplayValue;
+                        naadFis[0] = item.Path;
                         LoadSourceFiles(naadFis);
                     }
                     else
                     {
                         IsPopupOpen = false;
-                        LoadSourceFolder(item.DisplayValue);
+                        LoadSourceFolder(item.Path);
                     }
                 }
-                else if (LoadType != EnumLoadType.None)
+                else if (CurrentLoadType != EnumLoadType.None)
                 {
                     // The current tree is cleared before asking, whatever the answer.
                     StartProcess();
                     if (MessageHelper.Show("The selected item could not be found. Do you want to remove it from the recent list?", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
-                        ExportDefaults.RemoveRecentItem(item.DisplayValue, RecentItems);
+                        ExportDefaults.RemoveRecentItem(item.Path, RecentItems);
                     }
                 }
                 // Reloads the list on every path, so additions and removals show at once.
@@ -1457,7 +1471,7 @@ namespace Export
         /// </summary>
         private void AddRecentItems(bool isFile, params string[] rcnt)
         {
-            ExportDefaults.AddRecentItems(LoadType, isFile, rcnt);
+            ExportDefaults.AddRecentItems(CurrentLoadType, isFile, rcnt);
             RefreshRecentItems();
         }
 
@@ -1480,7 +1494,7 @@ namespace Export
         /// </summary>
         private void OpenFolderCommand_CanExecute()
         {
-            Process.Start(SelectedFolder.FullName);
+            Process.Start(SelectedFolder.Path);
         } // OpenFolder Methods
 
         /// <summary>

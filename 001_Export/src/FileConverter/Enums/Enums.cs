@@ -113,6 +113,8 @@ namespace FileConverter.Enums
         Document,
         JSON,
         Compress,
+        XLS,
+        XLSX,
     }
 
     #endregion
@@ -124,6 +126,20 @@ namespace FileConverter.Enums
         None,
         Folder,
         FileAsFolder
+    }
+
+    #endregion
+
+    #region enum EnumSourceType
+
+    /// <summary>
+    /// Kind of source a loaded tree node stands for.
+    /// </summary>
+    public enum EnumSourceType
+    {
+        File,
+        Folder,
+        Archive
     }
 
     #endregion
@@ -244,7 +260,10 @@ namespace FileConverter.Enums
         PST,
         OST,
         ENEX,
-        TIF
+        TIF,
+        VML,
+        ODP,
+        ODS
     }
 
     #endregion
@@ -302,7 +321,75 @@ namespace FileConverter.Enums
         ENEXMerge,
         DocumentSplitter,
         EDiskover,
-        DocumentCompressor
+        DocumentCompressor,
+        ALL_PRODUCT,
+        BKF,
+        RECOVER,
+        WEB_REPORTER,
+        PDFReporter,
+        XLReporter,
+        PSTScanner,
+        EmailCollector,
+        HTML,
+        PdfDirectConv,
+        EnexReporter,
+        FREE,
+        ImageFileConverter,
+        PDFSplitterPro,
+        PDFFileConverterPro,
+        ExcelFileConverterPro,
+        PSTMergerForCrystal,
+        AtchmntIndexPro,
+        BulkFileDeleter,
+        EDRMConverter,
+        WordFileConverterPro,
+        OutlookFileConverter,
+        OutlookFileConverterPro,
+        PSTMergerForOutlook,
+        PowerPointFileConverter,
+        PDFMerger,
+        WordMerger,
+        ExcelMerger,
+        PDFCompressor,
+        ImageCompressor,
+        ExcelCompressor,
+        WordCompressor,
+        PowerPointCompressor,
+        OCRWord,
+        OCRWordForMac,
+        RTFConvert,
+        ReadDICOMFile,
+        ReadDXFFile,
+        ReadNotepad2Text,
+        ConvertEmailToPST,
+        ReadEmailFile,
+        ReadMBOXFile,
+        ReadOSTFile,
+        ReadPSTFile,
+        EmailToSearchablePDF,
+        SearchInEmailFiles,
+        SplitMixedFiles,
+        ConvertPDFPortfolioFolder,
+        CreateSingleFromFolder,
+        ArrangeFilesSeparately,
+        ArrangeFilesSeparately_Linux,
+        ArrangeFilesSeparately_Mac,
+        ConvertToTIFF_Separate,
+        CreateMultipleOfSelectedDocuments,
+        CreateMultipleOfSelectedDocumentsAndSubFolder,
+        ConvertToHTML,
+        ConvertToPDFA,
+        AllPages2PDF,
+        CSV2PDF,
+        ConvertSelectedFilesToHTML,
+        ConvertToTIFF,
+        ConverttoPDFPortfolioFolder,
+        ExcelFiles2PDF,
+        HTML2PDF,
+        Images2PDF,
+        MultipleWordToPDF,
+        PPT2PDF,
+        ConvertMultipleFoldersToPDFPortfolio
     }
 
     #endregion

@@ -180,6 +180,72 @@ namespace FileConverter.Model {
 			this.SetIsChecked(c, false, true);
 		}
 		
+		public System.Guid Id { get; set; }
+
+		public bool IsRootDirectory { get; set; }
+
+		/// <summary>
+		/// A folder is a Folder source, a file shown as a folder an Archive, and a group of chosen
+		/// files a File source.
+		/// </summary>
+		public FileConverter.Enums.EnumSourceType SourceType {
+			get {
+				if (this.FolderType == FileConverter.Enums.EnumFolderType.Folder) {
+					return FileConverter.Enums.EnumSourceType.Folder;
+				}
+				return this.FolderType == FileConverter.Enums.EnumFolderType.FileAsFolder ? FileConverter.Enums.EnumSourceType.Archive : FileConverter.Enums.EnumSourceType.File;
+			}
+		}
+
+		public int TotalCount {
+			get {
+				return this.FileCount;
+			}
+		}
+
+		public int SelectedDirectoryPages {
+			get {
+				return this.FileCount;
+			}
+		}
+
+		/// <summary>
+		/// The folder's name under the export folder.
+		/// </summary>
+		public string HashFileName {
+			get {
+				return this.Name;
+			}
+		}
+
+		public object DirectoryItemExtended { get; set; }
+
+		private bool isActionPreview;
+
+		public bool IsActionPreview {
+			get {
+				return this.isActionPreview;
+			}
+			set {
+				if ((this.isActionPreview == value)) {
+					return;
+				}
+				this.isActionPreview = value;
+				this.OnPropertyChanged("IsActionPreview");
+			}
+		}
+
+		public bool IsMoreThanSixty() {
+			return this.FileCount > 60;
+		}
+
+		/// <summary>
+		/// An export marks the folder busy while it runs and idle once it is finished.
+		/// </summary>
+		public void DocFinished(bool finished) {
+			this.IsProcessing = !finished;
+		}
+
 		public string InternalPath {
 			get {
 				return this.GetInternalPath();

@@ -375,6 +375,11 @@ namespace FileConverter.Model
 
         #endregion
 
+        /// <summary>
+        /// The page that sells a licence; it is a setting of the program.
+        /// </summary>
+        public static string PurchaseURL => FileConverter.Properties.Settings.Default.PurchaseURL;
+
         #region " Constructor.. "
         /// <summary>
         /// Each flag is true only for the editions listed against it, so an edition named in no
@@ -389,10 +394,10 @@ namespace FileConverter.Model
                 enProductEdition == EnumProduct.BKF ||
                    enProductEdition == EnumProduct.RECOVER;
 
-            // Master menu and sub menu are decided separately. PDF_MERGER, for example, gets this
+            // Master menu and sub menu are decided separately. PDFMerger, for example, gets this
             // image-file sub menu while its master menu above stays off.
             IsImageFilesSubMenuAllowed = enProductEdition == EnumProduct.ALL_PRODUCT ||
-                enProductEdition == EnumProduct.PDF_MERGER ||
+                enProductEdition == EnumProduct.PDFMerger ||
                    enProductEdition == EnumProduct.BKF ||
                    enProductEdition == EnumProduct.WEB_REPORTER ||
                    enProductEdition == EnumProduct.PDFReporter ||
@@ -430,15 +435,15 @@ namespace FileConverter.Model
 
 
             // The same split applies here: BKF and RECOVER get the BKF repair master menu only,
-            // while RepairBKF and ALL_PRODUCT also get the sub menu.
+            // while BKFRepair and ALL_PRODUCT also get the sub menu.
             IsBKFRepairMasterMenuAllowed = enProductEdition == EnumProduct.ALL_PRODUCT ||
                 enProductEdition == EnumProduct.BKF ||
                    enProductEdition == EnumProduct.RECOVER ||
-                   enProductEdition == EnumProduct.RepairBKF;
+                   enProductEdition == EnumProduct.BKFRepair;
 
 
             IsBKFRepairSubMenuAllowed = enProductEdition == EnumProduct.ALL_PRODUCT ||
-                enProductEdition == EnumProduct.RepairBKF;
+                enProductEdition == EnumProduct.BKFRepair;
 
 
             // RECOVER again gets the master menu without the sub menu; CSVToVCard and ALL_PRODUCT
@@ -453,7 +458,7 @@ namespace FileConverter.Model
 
             IsMetaRaserMasterMenuAllowed = enProductEdition == EnumProduct.ALL_PRODUCT ||
                          enProductEdition == EnumProduct.RECOVER ||
-                            enProductEdition == EnumProduct.METARASER;
+                            enProductEdition == EnumProduct.MetaRaser;
 
 
             // The three loader flags differ per edition. XLReporter gets BKF, CSV and Excel
@@ -479,7 +484,7 @@ namespace FileConverter.Model
 
             IsVCardDuplicateRemoverMenuAllowed = enProductEdition == EnumProduct.ALL_PRODUCT ||
                                                  enProductEdition == EnumProduct.RECOVER ||
-                                                 enProductEdition == EnumProduct.DUPLICATE_VCARD_REMOVER;
+                                                 enProductEdition == EnumProduct.VCardDuplicateRemover;
 
 
             // Only ALL_PRODUCT enables this flag.

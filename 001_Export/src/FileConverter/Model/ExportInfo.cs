@@ -20,6 +20,21 @@ namespace FileConverter.Model
         public ExportInfo()
         {
         }
+
+        /// <summary>
+        /// Clears every flag, then offers the loaded type's own format again: a compressed copy
+        /// keeps the format of its source.
+        /// </summary>
+        public void Reset(FileConverter.Enums.EnumLoadType loadType)
+        {
+            foreach (System.Reflection.PropertyInfo flag in GetType().GetProperties())
+            {
+                if (flag.PropertyType == typeof(bool))
+                {
+                    flag.SetValue(this, string.Equals(flag.Name, "Is" + loadType + "ExportSupported", System.StringComparison.OrdinalIgnoreCase));
+                }
+            }
+        }
         
         /// <summary>
         /// Write this field only through the setter below. Assigning it directly elsewhere in the

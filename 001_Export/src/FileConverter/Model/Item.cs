@@ -219,6 +219,10 @@ namespace FileConverter.Model
         public string FileName { get { return System.IO.Path.GetFileName(this.Path); } }
         public string FileNameOnly { get { return System.IO.Path.GetFileNameWithoutExtension(this.Path); } }
         public string FileExtension { get { return System.IO.Path.GetExtension(this.Path); } }
+        /// <summary>
+        /// The source path an export reads this entry from.
+        /// </summary>
+        public string SelectedFilePath { get { return this.Path; } }
 
         private bool isDuplicate;
         public bool IsDuplicate

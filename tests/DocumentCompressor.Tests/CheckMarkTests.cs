@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using FileConverter.Model;
+using Xunit;
+
+namespace DocumentCompressor.Tests
+{
+    public class CheckMarkTests
+    {
+        [Fact]
+        public void DocumentItemMarksSpreadDownAndSettleUp()
+        {
+            DocumentItem root = new DocumentItem();
+            DocumentItem folder = new DocumentItem { Parent = root };
+            DocumentItem first = new DocumentItem { Parent = folder };
+            DocumentItem second = new DocumentItem { Parent = folder };
+            root.Document.Add(folder);
+            folder.Document.AddRange(new[] { first, second });
+
+            root.IsChecked = false;
+            Assert.Equal(new bool?[] { false, false, false }, new[] { folder.IsChecked, first.IsChecked, second.IsChecked });
+
+            first.IsChecked = true;
+            Assert.Null(folder.IsChecked);
+            Assert.Null(root.IsChecked);
+            Assert.False(second.IsChecked);
+
+            second.IsChecked = true;
+            Assert.True(folder.IsChecked);
+            Assert.True(root.IsChecked);
+        }
+
+        [Fact]
+        public void DirectoryItemMarksSpreadDownAndSettleUp()
+        {
+            DirectoryItem root = new DirectoryItem();
+            DirectoryItem first = new DirectoryItem { Parent = root };
+            DirectoryItem second = new DirectoryItem { Parent = root };
+            DirectoryItem leaf = new DirectoryItem { Parent = second };
+            root.SubFolders = new List<DirectoryItem> { first, second };
+            second.SubFolders.Add(leaf);
+
+            root.IsChecked = true;
+            Assert.Equal(new bool?[] { true, true, true }, new[] { first.IsChecked, second.IsChecked, leaf.IsChecked });
+
+            leaf.IsChecked = false;
+            Assert.False(second.IsChecked);
+            Assert.Null(root.IsChecked);
+            Assert.True(first.IsChecked);
+
+            first.IsChecked = false;
+            Assert.False(root.IsChecked);
+        }
+    }
+}
