@@ -10,9 +10,6 @@ using Export;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 
 namespace DocumentCompressor.Tests
@@ -37,7 +34,7 @@ namespace DocumentCompressor.Tests
             string source = Path.Combine(folder, "in.pdf");
             string output = Path.Combine(folder, "out.pdf");
             using (PdfDocument document = new PdfDocument())
-            using (XImage image = XImage.FromStream(new MemoryStream(MakeJpeg(400, 300))))
+            using (XImage image = XImage.FromStream(new MemoryStream(TestFiles.MakeJpeg(400, 300))))
             {
                 for (int i = 0; i < 2; i++)
                 {
@@ -74,8 +71,8 @@ namespace DocumentCompressor.Tests
             string source = Path.Combine(folder, "in." + kind);
             string output = Path.Combine(folder, "out." + kind);
             string xml = "<?xml version=\"1.0\"?><root>" + string.Concat(Enumerable.Repeat("<item>text</item>", 200)) + "</root>";
-            WriteZip(source, CompressionLevel.NoCompression,
-                ("[Content_Types].xml", Encoding.UTF8.GetBytes("<Types/>")), (xmlPart, Encoding.UTF8.GetBytes(xml)), (jpegPart, MakeJpeg(400, 300)));
+            TestFiles.WriteZip(source, CompressionLevel.NoCompression,
+                ("[Content_Types].xml", Encoding.UTF8.GetBytes("<Types/>")), (xmlPart, Encoding.UTF8.GetBytes(xml)), (jpegPart, TestFiles.MakeJpeg(400, 300)));
 
             if (kind == "docx")
             {
@@ -95,9 +92,9 @@ namespace DocumentCompressor.Tests
             using (ZipArchive zip = new ZipArchive(File.OpenRead(output)))
             {
                 Assert.Equal(new[] { "[Content_Types].xml", xmlPart, jpegPart }, zip.Entries.Select(e => e.FullName));
-                Assert.Equal(xml, Encoding.UTF8.GetString(ReadEntry(zip, xmlPart)));
-                byte[] jpeg = ReadEntry(zip, jpegPart);
-                Assert.True(jpeg.Length < ReadEntry(sourceZip, jpegPart).Length);
+                Assert.Equal(xml, Encoding.UTF8.GetString(TestFiles.ReadEntry(zip, xmlPart)));
+                byte[] jpeg = TestFiles.ReadEntry(zip, jpegPart);
+                Assert.True(jpeg.Length < TestFiles.ReadEntry(sourceZip, jpegPart).Length);
                 using (Image image = Image.FromStream(new MemoryStream(jpeg)))
                 {
                     Assert.Equal(new Size(400, 300), image.Size);
@@ -121,7 +118,7 @@ namespace DocumentCompressor.Tests
             string source = Path.Combine(folder, "in.jpg");
             string kept = Path.Combine(folder, "kept.jpg");
             string resized = Path.Combine(folder, "resized.png");
-            File.WriteAllBytes(source, MakeJpeg(400, 300));
+            File.WriteAllBytes(source, TestFiles.MakeJpeg(400, 300));
 
             ImageCompressor.Compress(source, kept, 40, 0, 0, false);
             ImageCompressor.Compress(source, resized, 40, 120, 160, true);
@@ -142,28 +139,11 @@ namespace DocumentCompressor.Tests
         }
 
         [Fact]
-        public void ConvertDocument_WritesOnePagePerPdfPage()
-        {
-            string pdf = Path.Combine(folder, "text.pdf");
-            PdfDocumentBuilder builder = new PdfDocumentBuilder();
-            PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
-            builder.AddPage(595, 842).AddText("First page text", 12, new PdfPoint(50, 700), font);
-            builder.AddPage(595, 842).AddText("Second page text", 12, new PdfPoint(50, 700), font);
-            File.WriteAllBytes(pdf, builder.Build());
-
-            ConverterPlaceholder.ConvertDocument(pdf, Path.Combine(folder, "preview"), out List<string> pages);
-
-            Assert.Equal(2, pages.Count);
-            Assert.Contains("First page text", File.ReadAllText(pages[0]));
-            Assert.Contains("Second page text", File.ReadAllText(pages[1]));
-        }
-
-        [Fact]
         public void PresentationConvert_WritesSlidesInOrder()
         {
             string pptx = Path.Combine(folder, "deck.pptx");
-            WriteZip(pptx, CompressionLevel.Optimal,
-                ("ppt/slides/slide10.xml", Slide("Third")), ("ppt/slides/slide2.xml", Slide("Second")), ("ppt/slides/slide1.xml", Slide("R&D first")));
+            TestFiles.WriteZip(pptx, CompressionLevel.Optimal,
+                ("ppt/slides/slide10.xml", TestFiles.Slide("Third")), ("ppt/slides/slide2.xml", TestFiles.Slide("Second")), ("ppt/slides/slide1.xml", TestFiles.Slide("R&D first")));
 
             PresentationTextSource.Convert(pptx, folder, out List<string> pages);
 
@@ -178,7 +158,7 @@ namespace DocumentCompressor.Tests
         {
             const string ns = "xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"";
             string xlsx = Path.Combine(folder, "book.xlsx");
-            WriteZip(xlsx, CompressionLevel.Optimal,
+            TestFiles.WriteZip(xlsx, CompressionLevel.Optimal,
                 ("xl/sharedStrings.xml", Encoding.UTF8.GetBytes("<sst " + ns + "><si><t>Name</t></si></sst>")),
                 ("xl/worksheets/sheet1.xml", Encoding.UTF8.GetBytes("<worksheet " + ns + "><sheetData><row r=\"1\">"
                     + "<c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"C1\"><v>42.5</v></c></row></sheetData></worksheet>")));
@@ -186,61 +166,6 @@ namespace DocumentCompressor.Tests
             WorksheetTextExporter.Convert(xlsx, folder, out List<string> pages);
 
             Assert.Contains("<tr><td>Name</td><td></td><td>42.5</td></tr>", File.ReadAllText(Assert.Single(pages)));
-        }
-
-        private static byte[] Slide(string text)
-        {
-            return Encoding.UTF8.GetBytes("<p:sld xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" "
-                + "xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"><p:cSld><p:spTree><p:sp><p:txBody>"
-                + "<a:p><a:r><a:t>" + System.Net.WebUtility.HtmlEncode(text) + "</a:t></a:r></a:p></p:txBody></p:sp></p:spTree></p:cSld></p:sld>");
-        }
-
-        /// <summary>
-        /// A noisy colour JPEG saved at quality 100, so any lower quality makes it smaller.
-        /// </summary>
-        private static byte[] MakeJpeg(int width, int height)
-        {
-            Random random = new Random(1);
-            using (Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb))
-            using (MemoryStream stream = new MemoryStream())
-            {
-                for (int y = 0; y < height; y++)
-                {
-                    for (int x = 0; x < width; x++)
-                    {
-                        bitmap.SetPixel(x, y, Color.FromArgb((x + random.Next(40)) % 256, (y + random.Next(40)) % 256, random.Next(256)));
-                    }
-                }
-                ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
-                EncoderParameters parameters = new EncoderParameters(1);
-                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
-                bitmap.Save(stream, codec, parameters);
-                return stream.ToArray();
-            }
-        }
-
-        private static void WriteZip(string path, CompressionLevel level, params (string Name, byte[] Data)[] entries)
-        {
-            using (ZipArchive zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
-            {
-                foreach ((string name, byte[] data) in entries)
-                {
-                    using (Stream stream = zip.CreateEntry(name, level).Open())
-                    {
-                        stream.Write(data, 0, data.Length);
-                    }
-                }
-            }
-        }
-
-        private static byte[] ReadEntry(ZipArchive zip, string name)
-        {
-            using (Stream stream = zip.GetEntry(name).Open())
-            using (MemoryStream buffer = new MemoryStream())
-            {
-                stream.CopyTo(buffer);
-                return buffer.ToArray();
-            }
         }
     }
 }
