@@ -31,6 +31,11 @@ namespace DocumentCompressor.Tests
 
             licence.LicenseKey = "";
             Assert.Null(licence.IsLicenseValid);
+
+            bool closed = false;
+            licence.CloseAction = () => closed = true;
+            licence.CloseCommand.Execute(null);
+            Assert.True(closed);
         }
     }
 }

@@ -44,5 +44,28 @@ namespace DocumentCompressor.Tests
                 ProductConfigurator.SetProduct(started);
             }
         }
+
+        [Fact]
+        public void ClearFilterShowsEveryFileOfThePreviewAgainAndNeedsAPreview()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "report.txt"), "report");
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "notes");
+            DocumentViewModel viewer = new DocumentViewModel();
+            ExportWorkspaceViewModel workspace = new ExportWorkspaceViewModel();
+            workspace.ClearFilterResultCommand.Execute(null);
+            workspace.DocumentViewerVM = new _4n6UI.MVVM.ViewVMBase<DocumentViewModel>(null, viewer);
+            workspace.ClearFilterResultCommand.Execute(null);
+
+            workspace.CurrentVM = workspace.DocumentViewerVM;
+            viewer.LoadFolder(new DirectoryItem { Path = folder, Files = Directory.GetFiles(folder).ToList() });
+            viewer.SearchText = "report";
+            viewer.SearchCommand.Execute(null);
+            workspace.ClearFilterResultCommand.Execute(null);
+
+            Assert.Equal(2, viewer.FilesToDisplay.Count);
+            Directory.Delete(folder, true);
+        }
     }
 }

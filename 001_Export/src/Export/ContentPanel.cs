@@ -18,6 +18,22 @@ namespace Export {
         /// </summary>
         public ContentPanel() {
             InitializeComponent();
+            DataContextChanged += ShowPages;
+        }
+
+        /// <summary>
+        /// The browser has no bindable content, so each HTML page the document view model sets,
+        /// on any thread, is navigated to here on the UI thread.
+        /// </summary>
+        private void ShowPages(object sender, DependencyPropertyChangedEventArgs e) {
+            DocumentViewModel document = e.NewValue as DocumentViewModel;
+            if (document != null) {
+                document.PropertyChanged += (changed, args) => {
+                    if (args.PropertyName == nameof(DocumentViewModel.HTMLPage)) {
+                        Dispatcher.Invoke(() => page.NavigateToString(string.IsNullOrEmpty(document.HTMLPage) ? "<html></html>" : document.HTMLPage));
+                    }
+                };
+            }
         }
     }
 }

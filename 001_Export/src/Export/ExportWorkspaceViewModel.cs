@@ -1529,8 +1529,15 @@ namespace Export
             ClearFilterResult();
         }
 
+        /// <summary>
+        /// Shows every file of the previewed folder again.
+        /// </summary>
         private void ClearFilterResult()
         {
+            if (DocumentViewerVM != null && ReferenceEquals(CurrentVM, DocumentViewerVM))
+            {
+                DocumentViewerVM.ViewModel.SearchText = string.Empty;
+            }
         }
 
         #endregion

@@ -15,6 +15,18 @@ namespace Export {
         
         private LicenseViewModel viewModel;
 
+        /// <summary>
+        /// The licence view model loads the stored email and key; its close action closes this
+        /// window.
+        /// </summary>
+        public InputWindow() {
+            InitializeComponent();
+            VM = new LicenseViewModel();
+            DataContext = VM;
+            VM.CloseAction = Close;
+            VM.Initialize();
+        }
+
         public LicenseViewModel VM {
             get {
                 return viewModel;

@@ -12,6 +12,19 @@ namespace Export {
     /// </summary>
     public sealed partial class MainWindow : System.Windows.Window {
         private ExportWorkspaceViewModel viewModel;
+
+        /// <summary>
+        /// Shows the program's workspace; its register and about actions open the input and dialog
+        /// windows over this one.
+        /// </summary>
+        public MainWindow() {
+            InitializeComponent();
+            VM = ExportWorkspaceViewModel.Instance;
+            DataContext = VM;
+            VM.ActionOpenRegisterWindow = ShowInputWindow;
+            VM.ActionOpenAboutWindow = ShowDialogWindow;
+            VM.Initialize();
+        }
         
         /// <summary>
         /// The setter raises no change notification, so bindings do not see a later assignment.
@@ -39,6 +52,13 @@ namespace Export {
             DialogWindow window = new DialogWindow();
             window.Owner = this;
             window.ShowDialog();
+        }
+
+        /// <summary>
+        /// A folder chosen in the tree is previewed beside it.
+        /// </summary>
+        private void FolderTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e) {
+            VM.SelectFolderCommand.Execute(null);
         }
     }
 }
