@@ -4,37 +4,9 @@ using System.Windows.Input;
 namespace _4n6UI.MVVM
 {
     /// <summary>
-    /// Command that runs an action. CanExecuteChanged follows CommandManager.RequerySuggested, so
-    /// CommandManager.InvalidateRequerySuggested refreshes bound buttons.
-    /// </summary>
-    public class RelayCommand : ICommand
-    {
-        private readonly Action execute;
-
-        public RelayCommand(Action execute)
-        {
-            this.execute = execute;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add { CommandManager.RequerySuggested += value; }
-            remove { CommandManager.RequerySuggested -= value; }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            execute();
-        }
-    }
-
-    /// <summary>
-    /// Command whose CommandParameter is handed to the action as T.
+    /// Command whose CommandParameter is handed to the action as T. CanExecuteChanged follows
+    /// CommandManager.RequerySuggested, so CommandManager.InvalidateRequerySuggested refreshes bound
+    /// buttons.
     /// </summary>
     public class RelayCommand<T> : ICommand
     {
@@ -59,6 +31,17 @@ namespace _4n6UI.MVVM
         public void Execute(object parameter)
         {
             execute((T)parameter);
+        }
+    }
+
+    /// <summary>
+    /// Command that runs an action and ignores its parameter.
+    /// </summary>
+    public class RelayCommand : RelayCommand<object>
+    {
+        public RelayCommand(Action execute)
+            : base(parameter => execute())
+        {
         }
     }
 }
