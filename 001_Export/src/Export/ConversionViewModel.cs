@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using FileConverter.Enums;
 using FileConverter.Helpers;
@@ -20,9 +21,9 @@ namespace Export
         public void Execute(Action onCompleted)
         {
             CloseAction = onCompleted;
-            folders = new System.Collections.Generic.List<DirectoryItem>();
+            folders = new List<DirectoryItem>();
             OpenFileWindow.DirectoryList.Clear();
-            OpenFileWindow.DirectoryList.AddRange((ExportWorkspaceViewModel.Instance.AllFolders ?? new System.Collections.Generic.List<DirectoryItem>()).GetAllDirectoryItems().Where(folder => folder.IsChecked == true && folder.FileCount > 0));
+            OpenFileWindow.DirectoryList.AddRange((ExportWorkspaceViewModel.Instance.AllFolders ?? Enumerable.Empty<DirectoryItem>()).GetAllDirectoryItems().Where(folder => folder.IsChecked == true && folder.FileCount > 0));
             RefreshExportProperties();
         }
 
