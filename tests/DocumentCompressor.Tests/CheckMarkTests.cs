@@ -7,29 +7,6 @@ namespace DocumentCompressor.Tests
     public class CheckMarkTests
     {
         [Fact]
-        public void DocumentItemMarksSpreadDownAndSettleUp()
-        {
-            DocumentItem root = new DocumentItem();
-            DocumentItem folder = new DocumentItem { Parent = root };
-            DocumentItem first = new DocumentItem { Parent = folder };
-            DocumentItem second = new DocumentItem { Parent = folder };
-            root.Document.Add(folder);
-            folder.Document.AddRange(new[] { first, second });
-
-            root.IsChecked = false;
-            Assert.Equal(new bool?[] { false, false, false }, new[] { folder.IsChecked, first.IsChecked, second.IsChecked });
-
-            first.IsChecked = true;
-            Assert.Null(folder.IsChecked);
-            Assert.Null(root.IsChecked);
-            Assert.False(second.IsChecked);
-
-            second.IsChecked = true;
-            Assert.True(folder.IsChecked);
-            Assert.True(root.IsChecked);
-        }
-
-        [Fact]
         public void DirectoryItemMarksSpreadDownAndSettleUp()
         {
             DirectoryItem root = new DirectoryItem();

@@ -37,19 +37,20 @@ namespace DocumentCompressor.Tests
             TestFiles.WriteZip(Path.Combine(folder, "slides.pptx"), CompressionLevel.Optimal,
                 ("ppt/slides/slide1.xml", TestFiles.Slide("Opening slide")), ("ppt/slides/slide2.xml", TestFiles.Slide("Closing slide")));
             File.WriteAllText(Path.Combine(folder, "left.TMP"), "temporary");
+            File.WriteAllBytes(Path.Combine(folder, "photo.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
             DirectoryItem directory = new DirectoryItem { Name = "docs", Path = folder, Files = Directory.GetFiles(folder).ToList() };
             DocumentViewModel viewer = new DocumentViewModel();
 
             viewer.LoadFolder(directory);
-            Assert.Equal(new[] { "budget.xlsx", "notes.docx", "report.pdf", "slides.pptx" }, viewer.FilesToDisplay.Select(file => file.Name).OrderBy(name => name));
+            Assert.Equal(new[] { "budget.xlsx", "notes.docx", "photo.jpg", "report.pdf", "slides.pptx" }, viewer.FilesToDisplay.Select(file => file.Name).OrderBy(name => name));
             Assert.All(directory.FileItems, file => Assert.Equal(new FileInfo(file.Path).Length, file.Length));
 
             viewer.SearchText = "REP";
-            Assert.Equal(4, viewer.FilesToDisplay.Count);
+            Assert.Equal(5, viewer.FilesToDisplay.Count);
             viewer.SearchCommand.Execute(null);
             Assert.Equal("report.pdf", Assert.Single(viewer.FilesToDisplay).Name);
             viewer.ClearSearchCommand.Execute(null);
-            Assert.Equal(4, viewer.FilesToDisplay.Count);
+            Assert.Equal(5, viewer.FilesToDisplay.Count);
 
             Show(viewer, "report.pdf");
             Assert.Equal(2, viewer.SelectedFilePageCount);
@@ -73,6 +74,11 @@ namespace DocumentCompressor.Tests
             Assert.Contains("Opening slide", viewer.HTMLPage);
             viewer.GoToNextPageCommand.Execute(null);
             Assert.Contains("Closing slide", viewer.HTMLPage);
+
+            Show(viewer, "photo.jpg");
+            Assert.True(viewer.IsImageFile);
+            Assert.Equal(0, viewer.SelectedFilePageCount);
+            Assert.Empty(viewer.HTMLPage);
         }
 
         /// <summary>

@@ -12,29 +12,29 @@ namespace DocumentCompressor.Tests
         }
 
         [Fact]
-        public void LicenceWindowRefusesKeepsStoredAndGivesNoVerdictOnIncompleteInput()
+        public void LicenseWindowRefusesKeepsStoredAndGivesNoVerdictOnIncompleteInput()
         {
             Settings.Default.LicensedEmail = "stored@example.com";
             Settings.Default.LicenseKey = "STORED-KEY";
-            LicenseViewModel licence = new LicenseViewModel();
+            LicenseViewModel license = new LicenseViewModel();
 
-            licence.Initialize();
-            Assert.Equal("stored@example.com", licence.LicensedEmail);
-            Assert.False(licence.IsLicenseValid);
+            license.Initialize();
+            Assert.Equal("stored@example.com", license.LicensedEmail);
+            Assert.False(license.IsLicenseValid);
 
-            licence.LicensedEmail = "user@example.com";
-            licence.LicenseKey = "ABCD-EFGH-IJKL";
-            Assert.False(licence.IsLicenseValid);
+            license.LicensedEmail = "user@example.com";
+            license.LicenseKey = "ABCD-EFGH-IJKL";
+            Assert.False(license.IsLicenseValid);
             Assert.Equal("stored@example.com", Settings.Default.LicensedEmail);
             Assert.Equal("STORED-KEY", Settings.Default.LicenseKey);
-            Assert.True(licence.IsDemo);
+            Assert.True(license.IsDemo);
 
-            licence.LicenseKey = "";
-            Assert.Null(licence.IsLicenseValid);
+            license.LicenseKey = "";
+            Assert.Null(license.IsLicenseValid);
 
             bool closed = false;
-            licence.CloseAction = () => closed = true;
-            licence.CloseCommand.Execute(null);
+            license.CloseAction = () => closed = true;
+            license.CloseCommand.Execute(null);
             Assert.True(closed);
         }
     }

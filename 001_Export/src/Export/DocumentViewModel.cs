@@ -584,6 +584,7 @@ namespace Export
 
 		private void ConvertSelectedFileToPages()
 		{
+			pagePaths = new List<string>();
 			string extension = Path.GetExtension(SelectedFile.Path);
 			// These three extensions are compared case-sensitively; the later lists ignore case.
 			if (new string[2] { ".svg", ".vml" }.Contains(extension))

@@ -994,8 +994,8 @@ namespace Export
         #region Choose Folder
 
         /// <summary>
-        /// LoadType is set before loading because the load reads it. A cancelled dialog leaves the
-        /// current tree and LoadType unchanged.
+        /// CurrentLoadType is set before loading because the load reads it. A cancelled dialog leaves the
+        /// current tree and CurrentLoadType unchanged.
         /// </summary>
         private void ChooseFolderCommand_CanExecute(EnumLoadType flag)
         {
@@ -1062,7 +1062,7 @@ namespace Export
         #region Clear Item
 
         /// <summary>
-        /// Only after a Yes answer is LoadType reset to None and the tree emptied. Recent items are
+        /// Only after a Yes answer is CurrentLoadType reset to None and the tree emptied. Recent items are
         /// kept.
         /// </summary>
         private void ClearFilesFolders()
@@ -1098,7 +1098,7 @@ namespace Export
         } // OnExportCompleted
 
         /// <summary>
-        /// Export type and LoadType are handed over before Execute. IsProcessing is true only while
+        /// Export type and CurrentLoadType are handed over before Execute. IsProcessing is true only while
         /// Execute itself runs. OnExportCompleted is the completion callback.
         /// </summary>
         private void ExportCommand_CanExecute(EnumExportType exportType)
@@ -1169,7 +1169,7 @@ namespace Export
 
         /// <summary>
         /// StartProcess must run first, because it nulls the tree and selection that are rebuilt
-        /// below. LoadType must already be set: AddRecentItems, CreateFolderItem and
+        /// below. CurrentLoadType must already be set: AddRecentItems, CreateFolderItem and
         /// ExportInfo.Reset all read it.
         /// </summary>
         private void LoadSourceFolder(string path)
@@ -1198,7 +1198,7 @@ namespace Export
         }
 
         /// <summary>
-        /// The name is the LoadType name wrapped as a group name. For EnumLoadType.None this gives
+        /// The name is the CurrentLoadType name wrapped as a group name. For EnumLoadType.None this gives
         /// "FilesNone_Group".
         /// </summary>
         private string GetUniqueName()
@@ -1220,7 +1220,7 @@ namespace Export
             di.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
             // The group name comes from GetUniqueName.
             di.Name = GetUniqueName();
-            // The group's FullName is the directory of the first path only. Files from other
+            // The group's Path is the directory of the first path only. Files from other
             // folders are still grouped under it.
             di.Path = Path.GetDirectoryName(di.Files.First());
             df.Add(di);
@@ -1321,7 +1321,7 @@ namespace Export
         /// Builds one tree node for the folder at path, with di as its parent. Subfolders are
         /// scanned recursively and at once, because ToList forces the lazy enumeration. If this
         /// folder's subfolder list is denied, UnauthorizedAccessException is swallowed. The node
-        /// then keeps its name, path, type and parent, but SubDirectories and ItemsToProcess stay
+        /// then keeps its name, path, type and parent, but SubFolders and Files stay
         /// unset. Any other IO exception reaches the caller.
         /// </summary>
         private DirectoryItem CreateFolderItem(DirectoryItem di, string path)
@@ -1339,7 +1339,7 @@ namespace Export
                 temp.FolderType = EnumFolderType.Folder;
                 temp.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
                 temp.Parent = di;
-                // SubDirectories is assigned before ItemsToProcess. A denied GetDirectories call
+                // SubFolders is assigned before Files. A denied GetDirectories call
                 // therefore skips the file list as well.
                 temp.SubFolders = this.EnumerateChildFolders(temp, temp.Path).ToList();
                 // FileInfo.Extension includes the dot and is lowercased here, so "Data.TXT" is
@@ -1418,7 +1418,7 @@ namespace Export
         }
 
         /// <summary>
-        /// LoadType is taken from the item before anything else, so the load and the recent-list
+        /// CurrentLoadType is taken from the item before anything else, so the load and the recent-list
         /// update use the item's type. A missing path with LoadType None does nothing but refresh
         /// the list.
         /// </summary>
@@ -1467,7 +1467,7 @@ namespace Export
         }
 
         /// <summary>
-        /// Records the paths under the current LoadType, so LoadType must be set beforehand.
+        /// Records the paths under CurrentLoadType, so CurrentLoadType must be set beforehand.
         /// </summary>
         private void AddRecentItems(bool isFile, params string[] rcnt)
         {

@@ -16,7 +16,7 @@ namespace Export {
         private LicenseViewModel viewModel;
 
         /// <summary>
-        /// The licence view model loads the stored email and key; its close action closes this
+        /// The license view model loads the stored email and key; its close action closes this
         /// window.
         /// </summary>
         public InputWindow() {

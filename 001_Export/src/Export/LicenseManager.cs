@@ -1,4 +1,4 @@
-// Stand-in for the licence check, which always refuses: no key scheme is known and none is made.
+// Stand-in for the license check, which always refuses: no key scheme is known and none is made.
 // Every email and key is rejected, so the program always runs as the demo edition.
 namespace Export
 {
@@ -46,7 +46,7 @@ namespace Export
     }
 
     /// <summary>
-    /// Runtime state shared by the view models; trial mode follows the licence check.
+    /// Runtime state shared by the view models; trial mode follows the license check.
     /// </summary>
     public sealed class GlobalSetting
     {

@@ -40,7 +40,7 @@ namespace FileConverter.Helpers
         public static bool VMSaveAsSinglePDF { get; set; }
 
         /// <summary>
-        /// JPEG quality from 10 to 100; 75 until the user picks another.
+        /// JPEG quality; 75 until the user picks another.
         /// </summary>
         public static int ImageCompressQualityLevel { get; set; } = 75;
 

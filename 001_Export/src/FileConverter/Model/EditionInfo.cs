@@ -376,7 +376,7 @@ namespace FileConverter.Model
         #endregion
 
         /// <summary>
-        /// The page that sells a licence; it is a setting of the program.
+        /// The page that sells a license; it is a setting of the program.
         /// </summary>
         public static string PurchaseURL => FileConverter.Properties.Settings.Default.PurchaseURL;
 
