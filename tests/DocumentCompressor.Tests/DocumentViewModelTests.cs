@@ -30,7 +30,7 @@ namespace DocumentCompressor.Tests
         public void LoadsFiltersConvertsAndPages()
         {
             File.WriteAllBytes(Path.Combine(folder, "report.pdf"), TestFiles.TextPdf("First page text", "Second page text"));
-            TestFiles.WriteZip(Path.Combine(folder, "notes.docx"), CompressionLevel.Optimal, ("word/document.xml", Encoding.UTF8.GetBytes(
+            TestFiles.WriteZip(Path.Combine(folder, "notes.DOCX"), CompressionLevel.Optimal, ("word/document.xml", Encoding.UTF8.GetBytes(
                 "<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p><w:r><w:t>Meeting notes</w:t></w:r></w:p></w:body></w:document>")));
             TestFiles.WriteZip(Path.Combine(folder, "budget.xlsx"), CompressionLevel.Optimal, ("xl/worksheets/sheet1.xml", Encoding.UTF8.GetBytes(
                 "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData><row r=\"1\"><c r=\"A1\"><v>1250</v></c></row></sheetData></worksheet>")));
@@ -42,7 +42,7 @@ namespace DocumentCompressor.Tests
             DocumentViewModel viewer = new DocumentViewModel();
 
             viewer.LoadFolder(directory);
-            Assert.Equal(new[] { "budget.xlsx", "notes.docx", "photo.jpg", "report.pdf", "slides.pptx" }, viewer.FilesToDisplay.Select(file => file.Name).OrderBy(name => name));
+            Assert.Equal(new[] { "budget.xlsx", "notes.DOCX", "photo.jpg", "report.pdf", "slides.pptx" }, viewer.FilesToDisplay.Select(file => file.Name).OrderBy(name => name));
             Assert.All(directory.FileItems, file => Assert.Equal(new FileInfo(file.Path).Length, file.Length));
 
             viewer.SearchText = "REP";
@@ -66,7 +66,10 @@ namespace DocumentCompressor.Tests
             viewer.GoToPageCommand.Execute(null);
             Assert.Equal(1, viewer.CurrentPage);
 
-            Show(viewer, "notes.docx");
+            FileItem left = viewer.FilesToDisplay.Single(file => file.Name == "budget.xlsx");
+            viewer.SelectedFile = left;
+            Show(viewer, "notes.DOCX");
+            Assert.True(left.IsEnable);
             Assert.Contains("Meeting notes", viewer.HTMLPage);
             Show(viewer, "budget.xlsx");
             Assert.Contains("<td>1250</td>", viewer.HTMLPage);
@@ -77,6 +80,7 @@ namespace DocumentCompressor.Tests
 
             Show(viewer, "photo.jpg");
             Assert.True(viewer.IsImageFile);
+            Assert.False(viewer.IsPPTFile);
             Assert.Equal(0, viewer.SelectedFilePageCount);
             Assert.Empty(viewer.HTMLPage);
         }

@@ -18,7 +18,7 @@ namespace Export
 	/// </summary>
 	public sealed class DocumentViewModel : ViewModelBase
 	{
-		public List<FileItem> SearchResults;
+		public List<FileItem> SearchResults = new List<FileItem>();
 
 		private readonly List<string> documentExtensions;
 
@@ -264,6 +264,8 @@ namespace Export
 
 		private List<string> pagePaths;
 
+		private readonly object conversionLock = new object();
+
 		private int selectedFilePageCount;
 
 		public int SelectedFilePageCount
@@ -420,20 +422,31 @@ namespace Export
 
 		private async void ConvertSelectedFile()
 		{
+			FileItem file = SelectedFile;
 			try
 			{
 				// Cleared first so the previous file's page is not shown while this one converts
 				// or when detection fails.
 				HTMLPage = string.Empty;
-				if (!DetectFileType() || SelectedFile == null)
+				if (!DetectFileType() || file == null)
 				{
 					return;
 				}
-				SelectedFile.IsEnable = false;
+				file.IsEnable = false;
 				IsProcessing = true;
 				// Conversion runs on a pool thread and sets page properties from there; exceptions
-				// come back through the await and are logged.
-				await Task.Factory.StartNew(ConvertSelectedFileToPages);
+				// come back through the await and are logged. Conversions run one at a time, and
+				// one whose file is no longer selected leaves the pages to the newer selection.
+				await Task.Factory.StartNew(() =>
+				{
+					lock (conversionLock)
+					{
+						if (file == SelectedFile)
+						{
+							ConvertSelectedFileToPages(file);
+						}
+					}
+				});
 			}
 			catch (Exception exc)
 			{
@@ -442,11 +455,10 @@ namespace Export
 			finally
 			{
 				IsProcessing = false;
-				// Re-enables whichever file is selected when conversion ends, which need not be
-				// the one that was disabled.
-				if (SelectedFile != null)
+				// Re-enables the file that this conversion disabled.
+				if (file != null)
 				{
-					SelectedFile.IsEnable = true;
+					file.IsEnable = true;
 				}
 				GC.Collect();
 			}
@@ -454,11 +466,12 @@ namespace Export
 
 		private bool DetectFileType()
 		{
-			// Only the first two flags are reset, and checks stop at the first match, so IsPPTFile
-			// and IsExcelFile keep their earlier values after a document or image match. The order
-			// decides which kind wins.
+			// All four flags are reset, and checks stop at the first match, so the order decides
+			// which kind wins.
 			IsDocumentFile = false;
 			IsImageFile = false;
+			IsPPTFile = false;
+			IsExcelFile = false;
 			IsDocumentFile = documentExtensions.Any(IsDocumentExtension);
 			if (IsDocumentFile == true)
 			{
@@ -578,37 +591,37 @@ namespace Export
 
 		private bool MatchesSearch(FileItem file)
 		{
-			// An empty SearchText matches every name, since IndexOf of an empty string returns 0.
-			return Path.GetFileName(file.Path).IndexOf(SearchText, StringComparison.OrdinalIgnoreCase) >= 0;
+			// An empty or null SearchText matches every name, since IndexOf of an empty string
+			// returns 0.
+			return Path.GetFileName(file.Path).IndexOf(SearchText ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0;
 		}
 
-		private void ConvertSelectedFileToPages()
+		private void ConvertSelectedFileToPages(FileItem file)
 		{
 			pagePaths = new List<string>();
-			string extension = Path.GetExtension(SelectedFile.Path);
-			// These three extensions are compared case-sensitively; the later lists ignore case.
-			if (new string[2] { ".svg", ".vml" }.Contains(extension))
+			string extension = Path.GetExtension(file.Path);
+			if (new string[2] { ".svg", ".vml" }.Contains(extension, StringComparer.OrdinalIgnoreCase))
 			{
-				ConverterPlaceholder.ConvertVectorImage(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertVectorImage(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (Path.GetExtension(SelectedFile.Path) == ".emf")
+			else if (string.Equals(Path.GetExtension(file.Path), ".emf", StringComparison.OrdinalIgnoreCase))
 			{
-				ConverterPlaceholder.ConvertEmf(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertEmf(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (documentExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (documentExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				ConverterPlaceholder.ConvertDocument(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				ConverterPlaceholder.ConvertDocument(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (presentationExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (presentationExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				PresentationTextSource.Convert(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				PresentationTextSource.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (spreadsheetExtensions.Any(item => string.Equals(item, Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (spreadsheetExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
 			{
-				WorksheetTextExporter.Convert(SelectedFile.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				WorksheetTextExporter.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			// With zero pages, CurrentPage and lastValidPage keep their previous values and
-			// HTMLPage stays empty.
+			// With zero pages, CurrentPage and lastValidPage return to 0, as before any page was
+			// shown, and HTMLPage stays empty.
 			if (pagePaths != null)
 			{
 				SelectedFilePageCount = pagePaths.Count;
@@ -618,29 +631,34 @@ namespace Export
 					lastValidPage = CurrentPage;
 					HTMLPage = File.ReadAllText(pagePaths[CurrentPage - 1]);
 				}
+				else
+				{
+					CurrentPage = 0;
+					lastValidPage = 0;
+				}
 			}
 		}
 
 		private bool IsDocumentExtension(string extension)
 		{
-			// Path.GetExtension is applied to both sides and compared ordinally, so a case
-			// difference such as ".DOCX" against ".docx" does not match.
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
+			// Path.GetExtension is applied to both sides and compared ignoring case, so ".DOCX"
+			// matches ".docx".
+			return string.Equals(Path.GetExtension(extension), Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase);
 		}
 
 		private bool IsImageExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
+			return string.Equals(Path.GetExtension(extension), Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase);
 		}
 
 		private bool IsPresentationExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
+			return string.Equals(Path.GetExtension(extension), Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase);
 		}
 
 		private bool IsSpreadsheetExtension(string extension)
 		{
-			return Path.GetExtension(extension) == Path.GetExtension(SelectedFile.Path);
+			return string.Equals(Path.GetExtension(extension), Path.GetExtension(SelectedFile.Path), StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

@@ -384,7 +384,7 @@ namespace Export
         #region VBA Password
 
         /// <summary>
-        /// The comparison ignores case, so a new value that differs only in letter case is not
+        /// The comparison is case-sensitive, so a new value that differs only in letter case is
         /// stored. Stored values are trimmed.
         /// </summary>
         public string VBAPassword
@@ -392,7 +392,7 @@ namespace Export
             get => vbaPassword;
             set
             {
-                if (string.Equals(vbaPassword, value, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(vbaPassword, value, StringComparison.Ordinal))
                     return;
 
                 vbaPassword = StringHelper.SafeTrim(value);
@@ -1095,7 +1095,8 @@ namespace Export
                         WindowManager.ShowNotificationView(Constant.TrialExportLimitReached);
                     }
                 }
-                else if (!ExportWorkspaceViewModel.Instance.IsSceanningCompleted &&
+                else if (!cancellationToken.IsCancellationRequested &&
+                         !ExportWorkspaceViewModel.Instance.IsSceanningCompleted &&
                          ProductHelper.IsCurrentProduct(EnumProduct.DocumentCompressor,
                                                         EnumProduct.ImageFileConverter,
                                                         EnumProduct.PDFFileConverterPro,
@@ -1194,12 +1195,14 @@ namespace Export
 
         /// <summary>
         /// Starts a new worker without clearing ExportedFolders, ExportedFiles or ErrorLogs.
-        /// ExportProcess then skips the folders finished before the pause.
+        /// ExportProcess then skips the folders finished before the pause and adds their pages to
+        /// processedItemCount, which therefore starts again from 0.
         /// </summary>
         protected virtual void ResumeExport()
         {
             try
             {
+                processedItemCount = 0;
                 this.IsExportPaused = null;
                 this.IsExportProcessing = true;
                 ExportWorkspaceViewModel.Instance.IsExportPaused = null;
@@ -1413,23 +1416,30 @@ namespace Export
         /// For PDF products with overwrite on, this opens the first queued directory's
         /// SelectedFilePath, which needs at least one queued item. Otherwise it opens ExportPath.
         /// All other products open the current folder's output path. Process.Start hands the path
-        /// to the shell.
+        /// to the shell. A path that is missing or was never created is logged.
         /// </summary>
         private void OpenExportFolder()
         {
-            if (ProductHelper.CurrentProduct.IsCurrentPDF())
+            try
             {
-                if (this.IsOverrideExistingFile)
+                if (ProductHelper.CurrentProduct.IsCurrentPDF())
                 {
-                    Process.Start(QueuedDirectories[0].SelectedFilePath);
+                    if (this.IsOverrideExistingFile)
+                    {
+                        Process.Start(QueuedDirectories[0].SelectedFilePath);
+                        return;
+                    }
+
+                    Process.Start(this.ExportPath);
                     return;
                 }
 
-                Process.Start(this.ExportPath);
-                return;
+                Process.Start(this.CurrentFolderExportPath);
             }
-
-            Process.Start(this.CurrentFolderExportPath);
+            catch (Exception ex)
+            {
+                Logger.LogError(ex, ex.AsErrorString());
+            }
         }
 
         private void CloseExportSuccessAlertPopup()

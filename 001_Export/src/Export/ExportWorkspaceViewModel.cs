@@ -1117,6 +1117,7 @@ namespace Export
             }
             catch (Exception exp)
             {
+                IsProcessing = false;
                 MessageHelper.ShowError(exp, "Problem Occure In Export Methods" + exp.Message);
             }
         } // Export methods

@@ -233,10 +233,9 @@ namespace FileConverter.Model
         {
             get
             {
-                // Reads the attributes of whatever is at Path, so an existing file gives false.
-                // The disk is queried on every read.
-                System.IO.DirectoryInfo info = new System.IO.DirectoryInfo(this.Path);
-                return (info.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory;
+                // True only for an existing folder at Path; a file, a missing path or no path gives
+                // false. The disk is queried on every read.
+                return System.IO.Directory.Exists(this.Path);
             }
         }
 

@@ -285,11 +285,9 @@ namespace FileConverter.Model
         {
             get
             {
-                // DirectoryInfo is only used to read the attributes of whatever is at Path. For an
-                // existing file the Directory flag is clear, so the result is false. The disk is
-                // queried on every read.
-                System.IO.DirectoryInfo info = new System.IO.DirectoryInfo(this.Path);
-                return (info.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory;
+                // True only for an existing folder at Path; a file, a missing path or no path gives
+                // false. The disk is queried on every read.
+                return System.IO.Directory.Exists(this.Path);
             }
         }
 
