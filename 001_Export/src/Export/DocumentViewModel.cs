@@ -604,19 +604,19 @@ namespace Export
 			{
 				ConverterPlaceholder.ConvertVectorImage(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (string.Equals(Path.GetExtension(file.Path), ".emf", StringComparison.OrdinalIgnoreCase))
+			else if (string.Equals(extension, ".emf", StringComparison.OrdinalIgnoreCase))
 			{
 				ConverterPlaceholder.ConvertEmf(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (documentExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (documentExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
 				ConverterPlaceholder.ConvertDocument(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (presentationExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (presentationExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
 				PresentationTextSource.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
-			else if (spreadsheetExtensions.Any(item => string.Equals(item, Path.GetExtension(file.Path), StringComparison.OrdinalIgnoreCase)))
+			else if (spreadsheetExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
 				WorksheetTextExporter.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
