@@ -15,8 +15,8 @@ namespace DocumentCompressor.Tests
         static ProgramStart()
         {
             ProductConfigurator.SetProduct((EnumProduct)EmbeddedResources.GetInt32(28));
-            SelfHolder157.Set(ResourceLoader.GetString(32));
-            SelfHolder021.Set(ResourceLoader.GetString(39));
+            AppFolderName.Value = ResourceLoader.GetString(32);
+            AppDataFolderName.Value = ResourceLoader.GetString(39);
         }
 
         internal static void Ensure()

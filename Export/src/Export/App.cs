@@ -1,7 +1,10 @@
 namespace Export {
     using System;
+    using System.IO;
+    using System.Runtime.CompilerServices;
     using System.Windows;
     using FileConverter.Enums;
+    using FileConverter.Properties;
     
     
     /// <summary>
@@ -14,11 +17,11 @@ namespace Export {
         /// after every folder and file below is prepared.
         /// </summary>
         protected override void OnStartup(StartupEventArgs e) {
-            PlaceholderHelper.Initialize();
+            RuntimeHelpers.RunClassConstructor(typeof(AssemblyResolver).TypeHandle);
             // The product value is read from the embedded data. Every later per-product branch
             // depends on this call running first.
             ProductConfigurator.SetProduct((EnumProduct)EmbeddedResources.GetInt32(28));
-            SelfHolder157.Set(ResourceLoader.GetString(32));
+            AppFolderName.Value = ResourceLoader.GetString(32);
 
             // The product is read once here for the four registrations below; later steps read the
             // provider again.
@@ -26,39 +29,39 @@ namespace Export {
             SelfHolder400.Set(SelfHolder102.Get(product));
             LicenseRegistrar.Register(SelfHolder320.Get(product));
             ValueRegistrar.Register(ValueResolver.Resolve(product));
-            SettingsWriter.Write(SettingsKeyResolver.Resolve(product));
-            SelfHolder021.Set(ResourceLoader.GetString(39));
+            Settings.Default.SettingsKey = SettingsKeyResolver.Resolve(product);
+            AppDataFolderName.Value = ResourceLoader.GetString(39);
 
             // These six parts are joined in this order, so reordering them changes the value
             // passed on.
             string[] arguments = {
-                AppFolderName.Get(),
+                AppFolderName.Value,
                 ResourceLoader.GetString(90),
-                SelfHolder052.Get(),
+                AppDataFolderName.Value,
                 ResourceLoader.GetString(93),
-                AppFolderName.Get(),
+                AppFolderName.Value,
                 ResourceLoader.GetString(126)
             };
-            ArgsProcessor.Process(SelfHolder428.Concat(arguments));
+            ArgsProcessor.Process(string.Concat(arguments));
 
-            PathRegistrar.Register(SelfHolder133.Combine(
+            BaseDirectoryProvider.Value = Path.Combine(
                 Environment.GetFolderPath((Environment.SpecialFolder)EmbeddedResources.GetInt32(60)),
-                AppFolderName.Get(),
-                SelfHolder052.Get()));
-            SelfHolder185.Register(InBaseDirectory(135));
-            ResourceOpener.Open(InBaseDirectory(168));
-            SelfHolder296.Register(SelfHolder133.Combine(
+                AppFolderName.Value,
+                AppDataFolderName.Value);
+            ProductDataPathProvider.Value = InBaseDirectory(135);
+            CacheDirectoryProvider.Value = InBaseDirectory(168);
+            SelfHolder025.Value = Path.Combine(
                 Environment.GetFolderPath((Environment.SpecialFolder)EmbeddedResources.GetInt32(64)),
-                AppFolderName.Get(),
-                SelfHolder052.Get()));
+                AppFolderName.Value,
+                AppDataFolderName.Value);
 
             // This runs after the product is set, since every branch compares against the current
             // product.
             RegisterProductPaths(CurrentProductProvider.Get());
 
             // Both folders are created before any product file is checked or written.
-            SelfHolder432.Create(BaseDirectoryProvider.Get());
-            SelfHolder432.Create(SelfHolder025.Get());
+            Directory.CreateDirectory(BaseDirectoryProvider.Get());
+            Directory.CreateDirectory(SelfHolder025.Get());
 
             EnsureProductFiles();
 
@@ -79,48 +82,48 @@ namespace Export {
                 (EnumProduct)EmbeddedResources.GetInt32(92)
             };
 
-            if (EnumHelper.IsAnyOf<EnumProduct>(product, sharedProducts)) {
-                MessagePresenter.Show(InBaseDirectory(201));
-            } else if (IsProduct(100 - 4)) {
-                SelfHolder079.Register(InBaseDirectory(242));
+            if (product.In(sharedProducts)) {
+                SelfHolder090.Value = InBaseDirectory(201);
+            } else if (IsProduct(96)) {
+                SelfHolder189.Value = InBaseDirectory(242);
             } else if (IsProduct(100)) {
-                MessagePresenter.Show(InBaseDirectory(287));
+                SelfHolder090.Value = InBaseDirectory(287);
             } else if (IsProduct(104)) {
-                SelfHolder215.Register(InBaseDirectory(330));
+                FontDirectoryProvider.Value = InBaseDirectory(330);
             } else if (IsProduct(108)) {
-                NoticePresenter.Show(InBaseDirectory(389));
+                SelfHolder362.Value = InBaseDirectory(389);
             } else if (IsProduct(112)) {
-                SelfHolder269.Register(InBaseDirectory(434));
+                SelfHolder009.Value = InBaseDirectory(434);
             } else if (IsProduct(116)) {
-                AlertPresenter.Show(InBaseDirectory(489));
+                SelfHolder063.Value = InBaseDirectory(489);
             } else if (IsProduct(120)) {
-                SelfHolder241.Register(InBaseDirectory(562));
+                SelfHolder145.Value = InBaseDirectory(562);
             } else if (IsProduct(124)) {
-                ConfirmPresenter.Show(InBaseDirectory(623));
+                SelfHolder308.Value = InBaseDirectory(623);
             } else if (IsProduct(128)) {
-                MessagePresenter.Show(InBaseDirectory(650));
+                SelfHolder090.Value = InBaseDirectory(650);
             } else if (IsProduct(132)) {
-                SelfHolder377.Register(InBaseDirectory(675));
+                SelfHolder226.Value = InBaseDirectory(675);
             } else if (IsProduct(136)) {
-                TipPresenter.Show(InBaseDirectory(712));
+                PluginDirectoryProvider.Value = InBaseDirectory(712);
             } else if (IsProduct(140)) {
-                // This product also shows a path under the SelfHolder025 folder rather than the
+                // This product also stores a path under the SelfHolder025 folder rather than the
                 // base directory.
-                InfoPresenter.Show(InBaseDirectory(743));
-                PathPresenter.Show(PathJoiner.Combine(SelfHolder025.Get(), ResourceLoader.GetString(770)));
+                SelfHolder280.Value = InBaseDirectory(743);
+                ThemeDirectoryProvider.Value = Path.Combine(SelfHolder025.Get(), ResourceLoader.GetString(770));
             } else if (IsProduct(144)) {
-                SelfHolder161.Register(InBaseDirectory(805));
+                SelfHolder252.Value = InBaseDirectory(805);
             } else if (IsProduct(148)) {
-                SelfHolder105.Register(InBaseDirectory(840));
+                HistoryDirectoryProvider.Value = InBaseDirectory(840);
             } else if (IsProduct(152)) {
-                SelfHolder404.Register(InBaseDirectory(873));
+                SessionDirectoryProvider.Value = InBaseDirectory(873);
             } else if (IsProduct(156)) {
-                SelfHolder324.Register(InBaseDirectory(900));
+                SelfHolder388.Value = InBaseDirectory(900);
             } else if (IsProduct(160)) {
-                ShortcutRegistrar.Register(InBaseDirectory(941));
-                ShortcutPresenter.Show(InBaseDirectory(968));
+                ModelDirectoryProvider.Value = InBaseDirectory(941);
+                ResourceDirectoryProvider.Value = InBaseDirectory(968);
             } else if (IsProduct(164)) {
-                CleanupRunner.Run(InBaseDirectory(1011));
+                SelfHolder117.Value = InBaseDirectory(1011);
             }
         }
 
@@ -191,16 +194,16 @@ namespace Export {
         /// Joins the base directory with the string resource at this index.
         /// </summary>
         private static string InBaseDirectory(int stringIndex) {
-            return PathJoiner.Combine(BaseDirectoryProvider.Get(), ResourceLoader.GetString(stringIndex));
+            return Path.Combine(BaseDirectoryProvider.Get(), ResourceLoader.GetString(stringIndex));
         }
 
         /// <summary>
-        /// Writes empty content only when SelfHolder172.Exists reports the path missing, so an
+        /// Writes empty content only when File.Exists reports the path missing, so an
         /// existing file is left as it is.
         /// </summary>
         private static void EnsureFile(string path) {
-            if (!SelfHolder172.Exists(path)) {
-                SelfHolder416.Write(path, "");
+            if (!File.Exists(path)) {
+                File.WriteAllText(path, "");
             }
         }
     }

@@ -1,11 +1,13 @@
 using _4n6UI.MVVM;
 using FileConverter.Enums;
 using FileConverter.Model;
+using FileConverter.Properties;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -35,9 +37,9 @@ namespace Export
             secondBuffer = Presentation.StreamBuffer.Buffer;
             maxValue = int.MaxValue;
             minValue = int.MinValue;
-            firstBuffer = SelfHolder333.CreateStream(0);
-            secondBuffer = SelfHolder333.CreateStream(0);
-            syncRoot = ObjectFactory.Create();
+            firstBuffer = new MemoryStream(0);
+            secondBuffer = new MemoryStream(0);
+            syncRoot = new object();
         }
     }
     internal sealed class NativeMethods
@@ -142,13 +144,13 @@ namespace Export
         {
             get
             {
-                return CommandFactory.Create(new Action(ExecuteOpenLink));
+                return new RelayCommand(ExecuteOpenLink);
             }
         }
 
         private void OpenLink()
         {
-            Process process = ProcessLauncher.Start(SelfHolder149.GetLinkUrl());
+            Process.Start(Settings.Default.LinkURL);
         }
 
         private void ExecuteOpenLink()
@@ -368,10 +370,10 @@ namespace Export
             }
             set
             {
-                if (SelfHolder027.GetHeight(this) != value)
+                if (Height != value)
                 {
                     UserSettings.SetHeight(value);
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(5367));
+                    OnPropertyChanged(ResourceLoader.GetString(5367));
                 }
             }
         }
@@ -384,10 +386,10 @@ namespace Export
             }
             set
             {
-                if (ResizeReader.GetResize(this) != value)
+                if (Resize != value)
                 {
                     UserSettings.SetResize(value);
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(5380));
+                    OnPropertyChanged(ResourceLoader.GetString(5380));
                 }
             }
         }
@@ -400,10 +402,10 @@ namespace Export
             }
             set
             {
-                if (WidthReader.GetWidth(this) != value)
+                if (Width != value)
                 {
                     UserSettings.SetWidth(value);
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(5393));
+                    OnPropertyChanged(ResourceLoader.GetString(5393));
                 }
             }
         }
@@ -416,10 +418,10 @@ namespace Export
             }
             set
             {
-                if (!ReferenceComparer.AreSame(FoldersReader.GetFolders(this), value))
+                if (!ReferenceEquals(Folders, value))
                 {
                     this.folderCollection = value;
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(3306));
+                    OnPropertyChanged(ResourceLoader.GetString(3306));
                 }
             }
         }
@@ -436,10 +438,10 @@ namespace Export
             }
             set
             {
-                if (!ReferenceComparer.AreSame(FolderListReader.GetFolderList(this), value))
+                if (!ReferenceEquals(folders, value))
                 {
                     folderList = value;
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(5404));
+                    OnPropertyChanged(ResourceLoader.GetString(5404));
                 }
             }
         }
@@ -452,44 +454,44 @@ namespace Export
         public ConversionViewModel()
         {
             List<string> wordTypes = new List<string>();
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1636)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1640)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1644)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1648)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1652)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1656)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1660)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1664)));
-            ListAppender.Add(wordTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1668)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1636)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1640)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1644)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1648)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1652)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1656)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1660)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1664)));
+            wordTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1668)));
             this.wordExtensions = wordTypes;
             List<string> imageTypes = new List<string>();
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1672)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1676)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1680)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1684)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1688)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1692)));
-            ListAppender.Add(imageTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1696)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1672)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1676)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1680)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1684)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1688)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1692)));
+            imageTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1696)));
             this.imageExtensions = imageTypes;
             List<string> spreadsheetTypes = new List<string>();
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1700)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1704)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1708)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1712)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1716)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1720)));
-            ListAppender.Add(spreadsheetTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1724)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1700)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1704)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1708)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1712)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1716)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1720)));
+            spreadsheetTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1724)));
             this.spreadsheetExtensions = spreadsheetTypes;
             List<string> presentationTypes = new List<string>();
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1728)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1732)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1736)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1740)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1744)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1748)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1752)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1756)));
-            ListAppender.Add(presentationTypes, LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1760)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1728)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1732)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1736)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1740)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1744)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1748)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1752)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1756)));
+            presentationTypes.Add(LoadTypeExtensions.GetExtension((EnumLoadType)EmbeddedResources.GetInt32(1760)));
             this.presentationExtensions = presentationTypes;
         }
 
@@ -501,35 +503,33 @@ namespace Export
         {
             KeyValuePair<long, double> keyValuePair = default;
             DirectoryItem directoryItem;
-            string text;
+            string outputFolder;
             try
             {
-                if (FileCountReader.GetFileCount(directory) == 0)
+                if (directory.FileCount == 0)
                 {
                     // Returning from inside the try still runs the finally block, so an empty
                     // folder also updates the demo-limit state and the processed count.
                     return EmbeddedResources.GetInt32(1572) != 0;
                 }
 
-                directoryItem = SelfHolder262.CreateDirectoryItem();
-                SelfHolder135.SetId(directoryItem, SelfHolder054.CreateId());
-                DirectoryPathSetter.SetPath(directoryItem, PathResolver.GetPath(directory));
+                directoryItem = new DirectoryItem { Files = new List<string>() };
+                directoryItem.Id = Guid.NewGuid();
+                directoryItem.Path = directory.Path;
                 // The output folder keeps the source folder's name under the export folder.
-                text = PathJoiner.Combine(SelfHolder298.GetExportFolder(this), SelfHolder081.GetName(directory));
+                outputFolder = Path.Combine(ExportPath, directory.Name);
                 if (!LicenseManager.IsDemo())
                 {
-                    ConverterSentinel.PrepareFolder(SelfHolder217.GetExportLocation(this), text);
+                    ConverterSentinel.PrepareFolder(ExportPath, outputFolder);
                 }
 
-                List<FileItem>.Enumerator enumerator = FileListEnumerator.GetEnumerator(SelfHolder344.GetFiles(directory));
+                List<FileItem>.Enumerator enumerator = directory.FileItems.GetEnumerator();
                 try
                 {
-                    // The List enumerator is a struct and must be advanced by reference. Moving a
-                    // copy would leave this one on the same element.
-                    while (EnumeratorMover.MoveNext(ref enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        FileItem fileItem = SelfHolder271.GetCurrent(ref enumerator);
-                        if (CancellationChecker.IsCancellationRequested(ref this.cancellationToken))
+                        FileItem fileItem = enumerator.Current;
+                        if (cancellationToken.IsCancellationRequested)
                         {
                             break;
                         }
@@ -537,57 +537,57 @@ namespace Export
                         // Files already recorded for this folder are skipped. After a cancelled
                         // run the list is not cleared, so re-running the same folder resumes where
                         // it stopped instead of compressing the finished files again.
-                        if (!SelfHolder094.Contains(ExportedFilesReader.GetExportedFiles(this), PathResolver.GetPath(fileItem)))
+                        if (!ExportedFiles.Contains(fileItem.Path))
                         {
-                            FileInfo fileInfo = FileInfoFactory.Create(PathResolver.GetPath(fileItem));
-                            string text2;
+                            FileInfo fileInfo = new FileInfo(fileItem.Path);
+                            string outputPath;
                             // Demo output goes to the shared temp folder instead of the export
                             // folder, which is why the export folder is only prepared for licensed
                             // runs.
                             if (LicenseManager.IsDemo())
                             {
-                                text2 = PathJoiner.Combine(ViewModelBase.TempFolderPath, SelfHolder204.GetName(fileInfo));
+                                outputPath = Path.Combine(ViewModelBase.TempFolderPath, fileInfo.Name);
                             }
                             else
                             {
-                                text2 = PathJoiner.Combine(text, SelfHolder204.GetName(fileInfo));
+                                outputPath = Path.Combine(outputFolder, fileInfo.Name);
                             }
 
                             // Picks a name that does not clash with an existing file, so an
                             // earlier export is never overwritten.
-                            text2 = ConverterSentinel.GetUniqueFileName(text2);
+                            outputPath = ConverterSentinel.GetUniqueFileName(outputPath);
                             // If compression throws, control jumps to the catch block. The file is
                             // not recorded as exported, the remaining files are skipped, and the
                             // folder is not marked as done.
-                            CompressFile(PathResolver.GetPath(fileItem), fileInfo, text2);
-                            RecordExportedFile(PathResolver.GetPath(fileItem));
+                            CompressFile(fileItem.Path, fileInfo, outputPath);
+                            RecordExportedFile(fileItem.Path);
                             ProgressReporter.Report(ExportCounterProvider.GetCounter(), (LicenseManager.IsDemo() ? EmbeddedResources.GetInt32(1580) : EmbeddedResources.GetInt32(1576)) != 0);
                             // Savings are recorded only when an output file exists. A file that
                             // matches no known type produces no output, yet it still gets its
                             // original size and is added to the result folder below.
-                            if (SelfHolder172.FileExists(text2))
+                            if (File.Exists(outputPath))
                             {
-                                long num = FileLengthReader.GetLength(FileInfoFactory.Create(text2));
+                                long compressedLength = new FileInfo(outputPath).Length;
                                 // The ratio is computed in double arithmetic because the constants
                                 // are doubles, so an empty original file (length 0) yields
                                 // infinity or NaN here rather than throwing.
-                                double num2 = EmbeddedResources.GetDouble(1584) - num * EmbeddedResources.GetDouble(1592) / FileLengthReader.GetOriginalLength(fileInfo);
+                                double savings = EmbeddedResources.GetDouble(1584) - compressedLength * EmbeddedResources.GetDouble(1592) / fileInfo.Length;
                                 // A result exactly equal to the stored comparison value is
                                 // replaced by a second stored value before it is recorded. Every
                                 // other result is kept as computed.
-                                double item = num2 == EmbeddedResources.GetDouble(1600) ? EmbeddedResources.GetDouble(1608) : num2;
-                                SelfHolder243.SetPair(ref keyValuePair, num, item);
-                                CompressionResultSetter.SetResult(fileItem, keyValuePair);
+                                double recordedSavings = savings == EmbeddedResources.GetDouble(1600) ? EmbeddedResources.GetDouble(1608) : savings;
+                                keyValuePair = new KeyValuePair<long, double>(compressedLength, recordedSavings);
+                                fileItem.CompressionResult = keyValuePair;
                                 // In demo mode the output is measured for the savings figure and
                                 // then deleted, so no compressed copy is kept.
                                 if (LicenseManager.IsDemo())
                                 {
-                                    FileDeleter.Delete(text2);
+                                    File.Delete(outputPath);
                                 }
                             }
 
-                            FileSizeSetter.SetSize(fileItem, FileLengthReader.GetOriginalLength(fileInfo));
-                            SelfHolder379.Add(SelfHolder344.GetFiles(directoryItem), fileItem);
+                            fileItem.Length = fileInfo.Length;
+                            directoryItem.FileItems.Add(fileItem);
                         }
                     }
                 }
@@ -599,16 +599,16 @@ namespace Export
                 // The folder is only added to the processed list, and its per-file record only
                 // cleared, when the whole loop ran without cancellation. A cancelled folder
                 // therefore stays pending.
-                if (!CancellationChecker.IsCancellationRequested(ref this.cancellationToken))
+                if (!cancellationToken.IsCancellationRequested)
                 {
-                    SelfHolder155.Add(FolderListReader.GetFolderList(this), directoryItem);
+                    folders.Add(directoryItem);
                     RecordExportedFolder(directory);
-                    SelfHolder163.Clear(ExportedFilesReader.GetExportedFiles(this));
+                    ExportedFiles.Clear();
                 }
             }
             catch (Exception ex)
             {
-                string textError = ExceptionFormatter.GetMessage(ex);
+                string textError = ex.AsErrorString();
                 LogFolderExport(directory, textError);
             }
             finally
@@ -623,7 +623,7 @@ namespace Export
 
                 // The progress count is the number of fully processed folders, not the number of
                 // files.
-                ProgressSetter.SetProcessedCount(this, SelfHolder100.Count(FolderListReader.GetFolderList(this)));
+                ExportedFileCount = folders.Count;
             }
 
             return EmbeddedResources.GetInt32(1620) != 0;
@@ -640,37 +640,35 @@ namespace Export
             // PDF is tested first, then word, spreadsheet, presentation and image lists. An
             // extension that appears in more than one list is handled by the first matching branch
             // only.
-            if (SelfHolder202.Equals(SelfHolder312.GetExtension(context.File), ResourceLoader.GetString(2672), (StringComparison)EmbeddedResources.GetInt32(1624)))
+            if (string.Equals(context.File.Extension, ResourceLoader.GetString(2672), (StringComparison)EmbeddedResources.GetInt32(1624)))
             {
-                PdfTextExtractor.Compress(sourcePath, outputPath, SelfHolder353.GetCompressionQuality(this), PdfSettingsProvider.GetSettings(), ConversionOptionsProvider.GetOptions());
+                PdfTextExtractor.Compress(sourcePath, outputPath, ImageCompressQualityLevel, MaxResolution, IsConvertToGrayscale);
                 return;
             }
 
-            if (System.Linq.Enumerable.Any(this.wordExtensions, new Func<string, bool>(context.MatchesWordExtension)))
+            if (wordExtensions.Any(context.MatchesWordExtension))
             {
-                DocumentRunText.Compress(sourcePath, outputPath, SelfHolder353.GetCompressionQuality(this), ConversionOptionsProvider.GetOptions());
+                DocumentRunText.Compress(sourcePath, outputPath, ImageCompressQualityLevel, IsConvertToGrayscale);
                 return;
             }
 
-            if (System.Linq.Enumerable.Any(this.spreadsheetExtensions, new Func<string, bool>(context.MatchesSpreadsheetExtension)))
+            if (spreadsheetExtensions.Any(context.MatchesSpreadsheetExtension))
             {
-                // The spreadsheet and presentation compressors take the quality as a long, so it
-                // is widened here.
-                WorksheetTextExporter.Compress(sourcePath, outputPath, (long)SelfHolder353.GetCompressionQuality(this));
+                WorksheetTextExporter.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
                 return;
             }
 
-            if (System.Linq.Enumerable.Any(this.presentationExtensions, new Func<string, bool>(context.MatchesPresentationExtension)))
+            if (presentationExtensions.Any(context.MatchesPresentationExtension))
             {
-                PresentationTextSource.Compress(sourcePath, outputPath, (long)SelfHolder353.GetCompressionQuality(this));
+                PresentationTextSource.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
                 return;
             }
 
-            if (System.Linq.Enumerable.Any(this.imageExtensions, new Func<string, bool>(context.MatchesImageExtension)))
+            if (imageExtensions.Any(context.MatchesImageExtension))
             {
                 // When Resize is off, stored fallback dimensions are passed instead of the saved
                 // Height and Width.
-                ImageCompressor.Compress(sourcePath, outputPath, SelfHolder353.GetCompressionQuality(this), ResizeReader.GetResize(this) ? SelfHolder027.GetHeight(this) : EmbeddedResources.GetInt32(1628), ResizeReader.GetResize(this) ? WidthReader.GetWidth(this) : EmbeddedResources.GetInt32(1632), ConversionOptionsProvider.GetOptions());
+                ImageCompressor.Compress(sourcePath, outputPath, ImageCompressQualityLevel, Resize ? Height : EmbeddedResources.GetInt32(1628), Resize ? Width : EmbeddedResources.GetInt32(1632), IsConvertToGrayscale);
             }
         }
 
@@ -889,14 +887,14 @@ namespace Export
             // Slots are filled at indices read from stored values, so the order of the pieces is
             // set by those indices, not by the order of these statements. The array length must
             // exceed every index used.
-            string[] array = ArgumentBuilder.CreateArray(EmbeddedResources.GetInt32(1780));
+            string[] array = new string[EmbeddedResources.GetInt32(1780)];
             array[EmbeddedResources.GetInt32(1784)] = ResourceLoader.GetString(90);
             array[EmbeddedResources.GetInt32(1788)] = GetArgumentPrefix();
             array[EmbeddedResources.GetInt32(1792)] = ResourceLoader.GetString(14345);
-            array[EmbeddedResources.GetInt32(1796)] = AppFolderName.GetValue();
+            array[EmbeddedResources.GetInt32(1796)] = AppFolderName.Value;
             array[EmbeddedResources.GetInt32(1800)] = ResourceLoader.GetString(90);
-            array[EmbeddedResources.GetInt32(1804)] = SelfHolder052.GetAppDataFolderName();
-            return SelfHolder428.Concat(array);
+            array[EmbeddedResources.GetInt32(1804)] = AppDataFolderName.Value;
+            return string.Concat(array);
         }
     }
     public class ViewModelBase : ObservableViewModel
@@ -905,7 +903,7 @@ namespace Export
         /// Computed once at type initialisation and shared by every view model. Demo exports write
         /// here and are then deleted.
         /// </summary>
-        public static string TempFolderPath = PathJoiner.Combine(TempPathProvider.GetTempFolder(), SelfHolder052.GetAppDataFolderName());
+        public static string TempFolderPath = Path.Combine(Path.GetTempPath(), AppDataFolderName.Value);
 
         private EnumLoadType currentLoadType;
 
@@ -982,7 +980,7 @@ namespace Export
                 if (this.currentLoadType != value)
                 {
                     this.currentLoadType = value;
-                    PropertyNotifier.RaisePropertyChanged(this, ResourceLoader.GetString(14354));
+                    OnPropertyChanged(ResourceLoader.GetString(14354));
                 }
             }
         }
@@ -991,18 +989,18 @@ namespace Export
         {
             get
             {
-                return SelfHolder039.GetTempFolderPathOfOsDrive();
+                return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "Temp");
             }
         }
 
         internal void NotifyAllProperties()
         {
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(4708));
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(14385));
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(14398));
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(14419));
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(14454));
-            PropertyNotifier.RaiseDependentPropertyChanged(this, ResourceLoader.GetString(14479));
+            NotifyPropertyChanged(ResourceLoader.GetString(4708));
+            NotifyPropertyChanged(ResourceLoader.GetString(14385));
+            NotifyPropertyChanged(ResourceLoader.GetString(14398));
+            NotifyPropertyChanged(ResourceLoader.GetString(14419));
+            NotifyPropertyChanged(ResourceLoader.GetString(14454));
+            NotifyPropertyChanged(ResourceLoader.GetString(14479));
         }
 
         public EnumProduct Product

@@ -1,21 +1,10 @@
 // The obfuscator's proxy and slot classes that App.OnStartup calls. A proxy forwards to the one
-// member or framework call it stands for; a slot that one class writes and another reads is one
-// value, held by the reader: each path RegisterProductPaths stores for a product is the file
-// EnsureProductFiles ensures for it.
+// member or framework call it stands for; a slot holds one value that start-up stores and later
+// steps read: each path RegisterProductPaths stores for a product is the file EnsureProductFiles
+// ensures for it.
 namespace Export
 {
-    using System.IO;
-    using System.Runtime.CompilerServices;
     using FileConverter.Enums;
-    using FileConverter.Properties;
-
-    internal sealed class PlaceholderHelper
-    {
-        internal static void Initialize()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(AssemblyResolver).TypeHandle);
-        }
-    }
 
     internal sealed class ProductConfigurator
     {
@@ -40,50 +29,14 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder157
-    {
-        internal static void Set(string value)
-        {
-            AppFolderName.Value = value;
-        }
-    }
-
     internal sealed class AppFolderName
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
-
-        internal static string GetValue()
-        {
-            return Value;
-        }
     }
 
-    internal sealed class SelfHolder021
-    {
-        internal static void Set(string value)
-        {
-            SelfHolder052.Value = value;
-        }
-    }
-
-    internal sealed class SelfHolder052
+    internal sealed class AppDataFolderName
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
-
-        internal static string GetAppDataFolderName()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder102
@@ -148,14 +101,6 @@ namespace Export
         }
     }
 
-    internal sealed class SettingsWriter
-    {
-        internal static void Write(string settingsKey)
-        {
-            Settings.Default.SettingsKey = settingsKey;
-        }
-    }
-
     internal sealed class ArgsProcessor
     {
         internal static string Value;
@@ -163,75 +108,6 @@ namespace Export
         internal static void Process(string value)
         {
             Value = value;
-        }
-    }
-
-    internal sealed class SelfHolder428
-    {
-        internal static string Concat(string[] values)
-        {
-            return string.Concat(values);
-        }
-    }
-
-    internal sealed class SelfHolder133
-    {
-        internal static string Combine(string path1, string path2, string path3)
-        {
-            return Path.Combine(path1, path2, path3);
-        }
-    }
-
-    internal sealed class PathJoiner
-    {
-        internal static string Combine(string path1, string path2)
-        {
-            return Path.Combine(path1, path2);
-        }
-    }
-
-    internal sealed class SelfHolder432
-    {
-        internal static void Create(string path)
-        {
-            Directory.CreateDirectory(path);
-        }
-    }
-
-    internal sealed class EnumHelper
-    {
-        internal static bool IsAnyOf<T>(T value, T[] values)
-        {
-            return value.In(values);
-        }
-    }
-
-    internal sealed class SelfHolder172
-    {
-        internal static bool Exists(string path)
-        {
-            return File.Exists(path);
-        }
-
-        internal static bool FileExists(string path)
-        {
-            return File.Exists(path);
-        }
-    }
-
-    internal sealed class SelfHolder416
-    {
-        internal static void Write(string path, string contents)
-        {
-            File.WriteAllText(path, contents);
-        }
-    }
-
-    internal sealed class PathRegistrar
-    {
-        internal static void Register(string path)
-        {
-            BaseDirectoryProvider.Value = path;
         }
     }
 
@@ -245,14 +121,6 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder185
-    {
-        internal static void Register(string path)
-        {
-            ProductDataPathProvider.Value = path;
-        }
-    }
-
     internal sealed class ProductDataPathProvider
     {
         internal static string Value;
@@ -260,14 +128,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class ResourceOpener
-    {
-        internal static void Open(string path)
-        {
-            CacheDirectoryProvider.Value = path;
         }
     }
 
@@ -281,14 +141,6 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder296
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder025.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder025
     {
         internal static string Value;
@@ -296,14 +148,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class MessagePresenter
-    {
-        internal static void Show(string path)
-        {
-            SelfHolder090.Value = path;
         }
     }
 
@@ -317,14 +161,6 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder079
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder189.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder189
     {
         internal static string Value;
@@ -332,14 +168,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder215
-    {
-        internal static void Register(string path)
-        {
-            FontDirectoryProvider.Value = path;
         }
     }
 
@@ -353,14 +181,6 @@ namespace Export
         }
     }
 
-    internal sealed class NoticePresenter
-    {
-        internal static void Show(string path)
-        {
-            SelfHolder362.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder362
     {
         internal static string Value;
@@ -368,14 +188,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder269
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder009.Value = path;
         }
     }
 
@@ -389,14 +201,6 @@ namespace Export
         }
     }
 
-    internal sealed class AlertPresenter
-    {
-        internal static void Show(string path)
-        {
-            SelfHolder063.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder063
     {
         internal static string Value;
@@ -404,14 +208,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder241
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder145.Value = path;
         }
     }
 
@@ -425,14 +221,6 @@ namespace Export
         }
     }
 
-    internal sealed class ConfirmPresenter
-    {
-        internal static void Show(string path)
-        {
-            SelfHolder308.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder308
     {
         internal static string Value;
@@ -440,14 +228,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder377
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder226.Value = path;
         }
     }
 
@@ -461,14 +241,6 @@ namespace Export
         }
     }
 
-    internal sealed class TipPresenter
-    {
-        internal static void Show(string path)
-        {
-            PluginDirectoryProvider.Value = path;
-        }
-    }
-
     internal sealed class PluginDirectoryProvider
     {
         internal static string Value;
@@ -476,14 +248,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class InfoPresenter
-    {
-        internal static void Show(string path)
-        {
-            SelfHolder280.Value = path;
         }
     }
 
@@ -497,14 +261,6 @@ namespace Export
         }
     }
 
-    internal sealed class PathPresenter
-    {
-        internal static void Show(string path)
-        {
-            ThemeDirectoryProvider.Value = path;
-        }
-    }
-
     internal sealed class ThemeDirectoryProvider
     {
         internal static string Value;
@@ -512,14 +268,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder161
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder252.Value = path;
         }
     }
 
@@ -533,14 +281,6 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder105
-    {
-        internal static void Register(string path)
-        {
-            HistoryDirectoryProvider.Value = path;
-        }
-    }
-
     internal sealed class HistoryDirectoryProvider
     {
         internal static string Value;
@@ -548,14 +288,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class SelfHolder404
-    {
-        internal static void Register(string path)
-        {
-            SessionDirectoryProvider.Value = path;
         }
     }
 
@@ -569,14 +301,6 @@ namespace Export
         }
     }
 
-    internal sealed class SelfHolder324
-    {
-        internal static void Register(string path)
-        {
-            SelfHolder388.Value = path;
-        }
-    }
-
     internal sealed class SelfHolder388
     {
         internal static string Value;
@@ -584,14 +308,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class ShortcutRegistrar
-    {
-        internal static void Register(string path)
-        {
-            ModelDirectoryProvider.Value = path;
         }
     }
 
@@ -605,14 +321,6 @@ namespace Export
         }
     }
 
-    internal sealed class ShortcutPresenter
-    {
-        internal static void Show(string path)
-        {
-            ResourceDirectoryProvider.Value = path;
-        }
-    }
-
     internal sealed class ResourceDirectoryProvider
     {
         internal static string Value;
@@ -620,14 +328,6 @@ namespace Export
         internal static string Get()
         {
             return Value;
-        }
-    }
-
-    internal sealed class CleanupRunner
-    {
-        internal static void Run(string path)
-        {
-            SelfHolder117.Value = path;
         }
     }
 
