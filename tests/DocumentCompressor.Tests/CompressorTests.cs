@@ -46,7 +46,7 @@ namespace DocumentCompressor.Tests
                 document.Save(source);
             }
 
-            PdfTextExtractor.Compress(source, output, 30, 200, true);
+            PdfCompressor.Compress(source, output, 30, 200, true);
 
             Assert.True(new FileInfo(output).Length < new FileInfo(source).Length);
             using (PdfDocument result = PdfReader.Open(output, PdfDocumentOpenMode.Import))
@@ -76,7 +76,7 @@ namespace DocumentCompressor.Tests
 
             if (kind == "docx")
             {
-                DocumentRunText.Compress(source, output, 40, false);
+                WordCompressor.Compress(source, output, 40, false);
             }
             else if (kind == "xlsx")
             {
@@ -108,7 +108,7 @@ namespace DocumentCompressor.Tests
             string doc = Path.Combine(folder, "old.doc");
             File.WriteAllBytes(doc, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1, 0, 0, 0, 0 });
 
-            Assert.Throws<NotSupportedException>(() => DocumentRunText.Compress(doc, Path.Combine(folder, "out.doc"), 50, false));
+            Assert.Throws<NotSupportedException>(() => WordCompressor.Compress(doc, Path.Combine(folder, "out.doc"), 50, false));
             Assert.Throws<NotSupportedException>(() => ConverterPlaceholder.ConvertDocument(doc, folder, out _));
         }
 

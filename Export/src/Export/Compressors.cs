@@ -11,7 +11,7 @@ using PdfSharp.Pdf.IO;
 
 namespace Export
 {
-    internal static class PdfTextExtractor
+    internal static class PdfCompressor
     {
         /// <summary>
         /// Re-encodes the RGB JPEG images of a PDF; an image keeps its old stream unless the new one is smaller.
@@ -68,7 +68,7 @@ namespace Export
         }
     }
 
-    internal static class DocumentRunText
+    internal static class WordCompressor
     {
         public static void Compress(string sourcePath, string outputPath, int quality, bool grayscale)
         {

@@ -1,5 +1,5 @@
 // The obfuscator's proxy classes that the license window and the demo export limit in
-// DocumentCompressor_Original.cs still call: each forwards to the one member or framework call it
+// ViewModels.cs still call: each forwards to the one member or framework call it
 // stands for.
 namespace Export
 {

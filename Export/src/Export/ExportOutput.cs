@@ -3,7 +3,7 @@ namespace Export
     using System.IO;
     using FileConverter.Helpers;
 
-    internal static class ConverterSentinel
+    internal static class ExportOutput
     {
         /// <summary>
         /// Creates the output folder of a source folder under the export folder; with the delete

@@ -520,7 +520,7 @@ namespace Export
                 outputFolder = Path.Combine(ExportPath, directory.Name);
                 if (!LicenseManager.IsDemo())
                 {
-                    ConverterSentinel.PrepareFolder(ExportPath, outputFolder);
+                    ExportOutput.PrepareFolder(ExportPath, outputFolder);
                 }
 
                 List<FileItem>.Enumerator enumerator = directory.FileItems.GetEnumerator();
@@ -555,7 +555,7 @@ namespace Export
 
                             // Picks a name that does not clash with an existing file, so an
                             // earlier export is never overwritten.
-                            outputPath = ConverterSentinel.GetUniqueFileName(outputPath);
+                            outputPath = ExportOutput.GetUniqueFileName(outputPath);
                             // If compression throws, control jumps to the catch block. The file is
                             // not recorded as exported, the remaining files are skipped, and the
                             // folder is not marked as done.
@@ -642,13 +642,13 @@ namespace Export
             // only.
             if (string.Equals(context.File.Extension, ResourceLoader.GetString(2672), (StringComparison)EmbeddedResources.GetInt32(1624)))
             {
-                PdfTextExtractor.Compress(sourcePath, outputPath, ImageCompressQualityLevel, MaxResolution, IsConvertToGrayscale);
+                PdfCompressor.Compress(sourcePath, outputPath, ImageCompressQualityLevel, MaxResolution, IsConvertToGrayscale);
                 return;
             }
 
             if (wordExtensions.Any(context.MatchesWordExtension))
             {
-                DocumentRunText.Compress(sourcePath, outputPath, ImageCompressQualityLevel, IsConvertToGrayscale);
+                WordCompressor.Compress(sourcePath, outputPath, ImageCompressQualityLevel, IsConvertToGrayscale);
                 return;
             }
 

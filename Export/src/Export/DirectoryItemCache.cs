@@ -7,7 +7,7 @@ namespace Export
     /// Process-wide static slot. The list is null until some code assigns it, so readers must check
     /// first.
     /// </summary>
-    internal sealed class DirectoryItemCache2
+    internal sealed class DirectoryItemCache
     {
         internal static List<DirectoryItem> DirectoryItems;
     }
