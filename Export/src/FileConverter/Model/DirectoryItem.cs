@@ -94,7 +94,7 @@ namespace FileConverter.Model {
 				this.files = value;
 				this.FileItems = System.Linq.Enumerable.ToList<FileItem>(
 							System.Linq.Enumerable.Select<string, FileItem>(value, 
-							(string c) => new FileItem(c)));
+							(string path) => new FileItem(path)));
 				this.OnPropertyChanged(Export.ResourceLoader.avm(17568));
 			}
 		}
@@ -115,12 +115,12 @@ namespace FileConverter.Model {
 		
 		public int FileCount {
 			get {
-				System.Collections.Generic.List<FileItem> c = this.FileItems;
+				System.Collections.Generic.List<FileItem> items = this.FileItems;
 				// Returns 0 before any file list is assigned.
-				if (c == null) {
+				if (items == null) {
 					return 0;
 				}
-				return c.Count;
+				return items.Count;
 			}
 		}
 
@@ -163,21 +163,21 @@ namespace FileConverter.Model {
 		private void VerifyCheckState() {
 			// The state is the shared value of all subfolders, or null as soon as two differ. With
 			// no subfolders the result stays null.
-			System.Nullable<bool> c = null;
-			int e = 0;
-			while (e < this.SubFolders.Count) {
-				System.Nullable<bool> x = this.SubFolders[e].IsChecked;
-				if (e == 0) {
-					c = x;
+			System.Nullable<bool> state = null;
+			int i = 0;
+			while (i < this.SubFolders.Count) {
+				System.Nullable<bool> current = this.SubFolders[i].IsChecked;
+				if (i == 0) {
+					state = current;
 				}
-				else if (c != x) {
-					c = null;
+				else if (state != current) {
+					state = null;
 					break;
 				}
-				e += 1;
+				i += 1;
 			}
 			// Recomputation climbs toward the root but never pushes back down.
-			this.SetIsChecked(c, false, true);
+			this.SetIsChecked(state, false, true);
 		}
 		
 		public System.Guid Id { get; set; }
@@ -257,18 +257,17 @@ namespace FileConverter.Model {
 		/// "A\B\C" on Windows.
 		/// </summary>
 		private string GetInternalPath() {
-			System.Collections.Generic.List<string> c = new System.Collections.Generic.List<string>();
-			c.Add(this.Name);
-			DirectoryItem e;
-			for (e = this.Parent; (e != null); e = e.Parent) {
-				c.Insert(0, e.Name);
+			System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+			names.Add(this.Name);
+			DirectoryItem ancestor;
+			for (ancestor = this.Parent; (ancestor != null); ancestor = ancestor.Parent) {
+				names.Insert(0, ancestor.Name);
 			}
-			char x = System.IO.Path.DirectorySeparatorChar;
-			return string.Join(x.ToString(), c);
+			return string.Join(System.IO.Path.DirectorySeparatorChar.ToString(), names);
 		}
 		
-		private void UpdateChildCheckState(DirectoryItem c) {
-			c.SetIsChecked(_isChecked, true, false);
+		private void UpdateChildCheckState(DirectoryItem child) {
+			child.SetIsChecked(_isChecked, true, false);
 		}
     }
     
@@ -280,8 +279,8 @@ namespace FileConverter.Model {
 			}
 			// Depth-first search that stops at the first folder with files.
 			if (directory.SubFolders.Count > 0) {
-				foreach (DirectoryItem c in directory.SubFolders) {
-					if (c.HasAnyFolderHasFiles()) {
+				foreach (DirectoryItem subFolder in directory.SubFolders) {
+					if (subFolder.HasAnyFolderHasFiles()) {
 						return true;
 					}
 				}
