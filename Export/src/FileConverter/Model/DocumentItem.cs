@@ -322,7 +322,7 @@ namespace FileConverter.Model
             // null is never pushed down. An indeterminate state only comes from children
             // disagreeing.
             if (updateChildren && this.isChecked.HasValue)
-                this.Document.ForEach(delegate(DocumentItem c) { c.SetIsChecked(this.isChecked, updateParent: false, updateChildren: true); });
+                this.Document.ForEach(delegate(DocumentItem child) { child.SetIsChecked(this.isChecked, updateParent: false, updateChildren: true); });
             // The parent is checked once, after the whole subtree has changed.
             if (updateParent && this.Parent != null)
                 this.Parent.VerifyCheckState();
