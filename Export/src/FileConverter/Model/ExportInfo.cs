@@ -971,11 +971,7 @@ namespace FileConverter.Model
             }
         }
 
-        /// <summary>
-        /// Backs CSVDuplicateRemoverSupported, even though the names differ. No other property in
-        /// the class reads or writes it.
-        /// </summary>
-        private bool isConverterSupported;
+        private bool isCSVDuplicateRemoverSupported;
         /// <summary>
         /// This property has no Is prefix. The notification sends CSVDuplicateRemoverSupported, the
         /// property name rather than the field name, so bindings must use that name.
@@ -984,13 +980,13 @@ namespace FileConverter.Model
         {
             get
             {
-                return isConverterSupported;
+                return isCSVDuplicateRemoverSupported;
             }
             set
             {
-                if (isConverterSupported == value)
+                if (isCSVDuplicateRemoverSupported == value)
                     return;
-                isConverterSupported = value;
+                isCSVDuplicateRemoverSupported = value;
                 NotifyPropertyChanged("CSVDuplicateRemoverSupported");
             }
         }
