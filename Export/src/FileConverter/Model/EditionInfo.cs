@@ -500,8 +500,8 @@ namespace FileConverter.Model
             IsLoadingEnex = enProductEdition == EnumProduct.ALL_PRODUCT ||
                             enProductEdition == EnumProduct.EnexReporter;
 
-            // FREE enables only this flag, and it is the one flag ALL_PRODUCT leaves off. A FREE
-            // edition therefore has every other flag false.
+            // FREE enables only this flag, and ALL_PRODUCT leaves it off. A FREE edition therefore
+            // has every other flag false.
             IsDocumentsAllowed = enProductEdition == EnumProduct.FREE;
 
             // Only PdfDirectConv enables this, not ALL_PRODUCT. Apart from it, PdfDirectConv gets
