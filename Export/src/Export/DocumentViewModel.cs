@@ -141,9 +141,7 @@ namespace Export
 			}
 			set
 			{
-				bool? flag = isDocumentFile;
-				bool? flag2 = value;
-				if (flag == flag2)
+				if (isDocumentFile == value)
 				{
 					return;
 				}
@@ -162,9 +160,7 @@ namespace Export
 			}
 			set
 			{
-				bool? flag = isImageFile;
-				bool? flag2 = value;
-				if (flag == flag2)
+				if (isImageFile == value)
 				{
 					return;
 				}
@@ -183,9 +179,7 @@ namespace Export
 			}
 			set
 			{
-				bool? flag = isPptFile;
-				bool? flag2 = value;
-				if (flag == flag2)
+				if (isPptFile == value)
 				{
 					return;
 				}
@@ -204,9 +198,7 @@ namespace Export
 			}
 			set
 			{
-				bool? flag = isExcelFile;
-				bool? flag2 = value;
-				if (flag == flag2)
+				if (isExcelFile == value)
 				{
 					return;
 				}
@@ -395,10 +387,9 @@ namespace Export
 		public void LoadFolder(DirectoryItem folder)
 		{
 			SelectedFolder = folder;
-			List<FileItem> files = SelectedFolder.FileItems;
 			// Every file's size is read, including the .tmp files that are left out of the list
 			// just below.
-			files.ForEach(file => file.Length = new FileInfo(file.Path).Length);
+			SelectedFolder.FileItems.ForEach(file => file.Length = new FileInfo(file.Path).Length);
 			// Ignores case, so ".TMP" files are left out as well.
 			SearchResults = SelectedFolder.FileItems.Where(file => Path.GetExtension(file.Path).ToLower() != ".tmp").ToList();
 			FilesToDisplay = new ObservableCollection<FileItem>(SearchResults);
@@ -408,8 +399,7 @@ namespace Export
 		{
 			try
 			{
-				List<FileItem> matches = SearchResults.Where(MatchesSearch).ToList();
-				FilesToDisplay = new ObservableCollection<FileItem>(matches);
+				FilesToDisplay = new ObservableCollection<FileItem>(SearchResults.Where(MatchesSearch).ToList());
 				// Clearing the selection after filtering means no conversion starts here, because
 				// the SelectedFile setter converts only a non-null file.
 				SelectedFile = null;
