@@ -362,7 +362,7 @@ namespace Export
         }
         #endregion
 
-        #region ShowExportDetails
+        #region IsShowExportDetails
         public bool IsShowExportDetails
         {
             get => isShowExportDetails;
@@ -688,13 +688,13 @@ namespace Export
         {
             get
             {
-                List<Tuple<string, int, string>> _exportLogRecord = this._mailRaserExportLogRecord;
+                List<Tuple<string, int, string>> exportLogRecord = this._mailRaserExportLogRecord;
 
-                if (_exportLogRecord == null)
+                if (exportLogRecord == null)
                 {
                     return false;
                 }
-                return _exportLogRecord.Count > 0;
+                return exportLogRecord.Count > 0;
             }
         }
         #endregion
@@ -1222,9 +1222,9 @@ namespace Export
         {
             try
             {
-                bool isCompleted = Winforms.MessageBox.Show(Constant.StopExportConfimation, Constant.ProductTitleName, Winforms.MessageBoxButtons.YesNo, Winforms.MessageBoxIcon.Question) == Winforms.DialogResult.Yes;
+                bool isConfirmed = Winforms.MessageBox.Show(Constant.StopExportConfimation, Constant.ProductTitleName, Winforms.MessageBoxButtons.YesNo, Winforms.MessageBoxIcon.Question) == Winforms.DialogResult.Yes;
 
-                if (isCompleted == false)
+                if (isConfirmed == false)
                 {
                     return;
                 }
@@ -1453,10 +1453,10 @@ namespace Export
         /// </summary>
         protected void SendExportReport(string logEntryPreFixPath, List<Tuple<string, int, string>> exportLogRecord, string exportInformation = "Completed successfully")
         {
-            List<string> filteredItems = FileHelper.ReadAllLines(Constant.LogFilePath.LogEntryExportInfo).ToList();
+            List<string> logLines = FileHelper.ReadAllLines(Constant.LogFilePath.LogEntryExportInfo).ToList();
             List<string> reportLines = BuildExportReport(logEntryPreFixPath, exportLogRecord, exportInformation);
-            filteredItems.InsertRange(0, reportLines);
-            FileHelper.WriteAllLines(Constant.LogFilePath.LogEntryExportInfo, filteredItems);
+            logLines.InsertRange(0, reportLines);
+            FileHelper.WriteAllLines(Constant.LogFilePath.LogEntryExportInfo, logLines);
         }
 
         /// <summary>
