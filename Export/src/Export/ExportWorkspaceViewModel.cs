@@ -682,7 +682,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(SelectFolderCommand_CanExecute);
+                return new RelayCommand(SelectFolderCommand_Execute);
             }
         }
 
@@ -690,7 +690,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumLoadType>(ChooseFolderCommand_CanExecute);
+                return new RelayCommand<EnumLoadType>(ChooseFolderCommand_Execute);
             }
         }
 
@@ -698,7 +698,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumLoadType>(ChooseFileCommand_CanExecute);
+                return new RelayCommand<EnumLoadType>(ChooseFileCommand_Execute);
             }
         }
 
@@ -706,7 +706,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(ClearFilesFoldersCommand_CanExecute);
+                return new RelayCommand(ClearFilesFoldersCommand_Execute);
             }
         }
 
@@ -714,7 +714,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumExportType>(ExportCommand_CanExecute);
+                return new RelayCommand<EnumExportType>(ExportCommand_Execute);
             }
         }
 
@@ -722,7 +722,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(AboutCommand_CanExecute);
+                return new RelayCommand(AboutCommand_Execute);
             }
         }
 
@@ -730,7 +730,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(RegisterCommand_CanExecute);
+                return new RelayCommand(RegisterCommand_Execute);
             }
         }
 
@@ -747,7 +747,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(OpenFolderCommand_CanExecute);
+                return new RelayCommand(OpenFolderCommand_Execute);
             }
         }
 
@@ -755,7 +755,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(CompactViewCommand_CanExecute);
+                return new RelayCommand(CompactViewCommand_Execute);
             }
         }
 
@@ -763,7 +763,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(FolderCheckChangedCommand_CanExecute);
+                return new RelayCommand(FolderCheckChangedCommand_Execute);
             }
         }
 
@@ -771,7 +771,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(CancelCommand_CanExecute);
+                return new RelayCommand(CancelCommand_Execute);
             }
         }
 
@@ -779,7 +779,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(OpenSearchOptionCommand_CanExecute);
+                return new RelayCommand(OpenSearchOptionCommand_Execute);
             }
         }
 
@@ -787,7 +787,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(ClearFilterResultCommand_CanExecute);
+                return new RelayCommand(ClearFilterResultCommand_Execute);
             }
         }
 
@@ -997,7 +997,7 @@ namespace Export
         /// CurrentLoadType is set before loading because the load reads it. A cancelled dialog leaves the
         /// current tree and CurrentLoadType unchanged.
         /// </summary>
-        private void ChooseFolderCommand_CanExecute(EnumLoadType flag)
+        private void ChooseFolderCommand_Execute(EnumLoadType flag)
         {
             try
             {
@@ -1028,7 +1028,7 @@ namespace Export
 
         #region Choose File
 
-        private void ChooseFileCommand_CanExecute(EnumLoadType flag)
+        private void ChooseFileCommand_Execute(EnumLoadType flag)
         {
             try
             {
@@ -1101,7 +1101,7 @@ namespace Export
         /// Export type and CurrentLoadType are handed over before Execute. IsProcessing is true only while
         /// Execute itself runs. OnExportCompleted is the completion callback.
         /// </summary>
-        private void ExportCommand_CanExecute(EnumExportType exportType)
+        private void ExportCommand_Execute(EnumExportType exportType)
         {
             try
             {
@@ -1126,7 +1126,7 @@ namespace Export
 
         #region About_Window And Register_Window Open
 
-        private void AboutCommand_CanExecute()
+        private void AboutCommand_Execute()
         {
             Action act = ActionOpenAboutWindow;
             if (act == null)
@@ -1137,7 +1137,7 @@ namespace Export
             act();
         }
 
-        private void RegisterCommand_CanExecute()
+        private void RegisterCommand_Execute()
         {
             OpenRegisterWindow();
         }
@@ -1414,7 +1414,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<RecentItem>(RecentFilesCommand_CanExecute);
+                return new RelayCommand<RecentItem>(RecentFilesCommand_Execute);
             }
         }
 
@@ -1423,7 +1423,7 @@ namespace Export
         /// update use the item's type. A missing path with LoadType None does nothing but refresh
         /// the list.
         /// </summary>
-        private void RecentFilesCommand_CanExecute(RecentItem item)
+        private void RecentFilesCommand_Execute(RecentItem item)
         {
             try
             {
@@ -1480,12 +1480,12 @@ namespace Export
 
         #region Using Button Action
 
-        private void SelectFolderCommand_CanExecute()
+        private void SelectFolderCommand_Execute()
         {
             SelectFolder();
         } // SelectFolder Methods
 
-        private void ClearFilesFoldersCommand_CanExecute()
+        private void ClearFilesFoldersCommand_Execute()
         {
             ClearFilesFolders();
         } // ClearFilesFolders Methods
@@ -1493,7 +1493,7 @@ namespace Export
         /// <summary>
         /// Requires SelectedFolder to be set. For a file group it opens the first file's directory.
         /// </summary>
-        private void OpenFolderCommand_CanExecute()
+        private void OpenFolderCommand_Execute()
         {
             Process.Start(SelectedFolder.Path);
         } // OpenFolder Methods
@@ -1502,17 +1502,17 @@ namespace Export
         /// The IsCompactView setter only raises notifications. Preview flags are recomputed here
         /// instead.
         /// </summary>
-        private void CompactViewCommand_CanExecute()
+        private void CompactViewCommand_Execute()
         {
             PopulateActionVisiblity();
         } // Compact View
 
-        private void FolderCheckChangedCommand_CanExecute()
+        private void FolderCheckChangedCommand_Execute()
         {
             ClearStartupFlag();
         } // On CheckBox Change Selection
 
-        private void CancelCommand_CanExecute()
+        private void CancelCommand_Execute()
         {
             CancelLoading();
         } // Cancel Method
@@ -1520,12 +1520,12 @@ namespace Export
         /// <summary>
         /// Toggles the panel. The setter also raises ArrowDirection.
         /// </summary>
-        private void OpenSearchOptionCommand_CanExecute()
+        private void OpenSearchOptionCommand_Execute()
         {
             this.IsSearchOptionVisible = !(this.IsSearchOptionVisible);
         } // Select Search Filter
 
-        private void ClearFilterResultCommand_CanExecute()
+        private void ClearFilterResultCommand_Execute()
         {
             ClearFilterResult();
         }
