@@ -83,8 +83,7 @@ namespace Export
         /// </summary>
         public ExportWorkspaceViewModel()
         {
-            bool b = CurrentProductProvider.GetProduct().In(EnumProduct.ReadNotepad2Text, EnumProduct.RTFConvert, EnumProduct.OCRWord, EnumProduct.OCRWordForMac, EnumProduct.ReadDXFFile, EnumProduct.ReadDICOMFile);
-            _isMailServerRecords = b;
+            _isMailServerRecords = CurrentProductProvider.GetProduct().In(EnumProduct.ReadNotepad2Text, EnumProduct.RTFConvert, EnumProduct.OCRWord, EnumProduct.OCRWordForMac, EnumProduct.ReadDXFFile, EnumProduct.ReadDICOMFile);
         }
 
         #endregion
@@ -1180,8 +1179,7 @@ namespace Export
                 StartProcess();
                 AddRecentItems(false, path);
                 List<DirectoryItem> df = new List<DirectoryItem>();
-                DirectoryItem di = CreateFolderItem(null, path);
-                df.Add(di);
+                df.Add(CreateFolderItem(null, path));
                 // Folders and AllFolders are separate lists holding the same single root item.
                 // AllFolders must be set before PopulateActionVisiblity, which walks it.
                 this.Folders = new ObservableCollection<DirectoryItem>(df);
@@ -1272,9 +1270,7 @@ namespace Export
         /// </summary>
         private void SendSyncNotifications()
         {
-            EnumProduct me = CurrentProductProvider.GetProduct();
-
-            if (me.In(EnumProduct.ConvertToTIFF, EnumProduct.MultipleWordToPDF, EnumProduct.Images2PDF, EnumProduct.ExcelFiles2PDF, EnumProduct.ArrangeFilesSeparately, EnumProduct.ArrangeFilesSeparately_Mac, EnumProduct.ArrangeFilesSeparately_Linux, EnumProduct.HTML2PDF, EnumProduct.CSV2PDF, EnumProduct.PPT2PDF, EnumProduct.AllPages2PDF, EnumProduct.ConverttoPDFPortfolioFolder, EnumProduct.ConvertSelectedFilesToHTML))
+            if (CurrentProductProvider.GetProduct().In(EnumProduct.ConvertToTIFF, EnumProduct.MultipleWordToPDF, EnumProduct.Images2PDF, EnumProduct.ExcelFiles2PDF, EnumProduct.ArrangeFilesSeparately, EnumProduct.ArrangeFilesSeparately_Mac, EnumProduct.ArrangeFilesSeparately_Linux, EnumProduct.HTML2PDF, EnumProduct.CSV2PDF, EnumProduct.PPT2PDF, EnumProduct.AllPages2PDF, EnumProduct.ConverttoPDFPortfolioFolder, EnumProduct.ConvertSelectedFilesToHTML))
             {
                 this.NotifyPropertyChanged("FileOrFolder");
                 return;
@@ -1310,9 +1306,7 @@ namespace Export
         /// </summary>
         public IEnumerable<DirectoryItem> EnumerateChildFolders(DirectoryItem di, string path)
         {
-            string[] paths = Directory.GetDirectories(path);
-
-            foreach (string s in paths)
+            foreach (string s in Directory.GetDirectories(path))
             {
                 yield return CreateFolderItem(di, s);
             }
@@ -1433,9 +1427,7 @@ namespace Export
                     if (item.IsFile)
                     {
                         IsPopupOpen = false;
-                        string[] naadFis = new string[1];
-                        naadFis[0] = item.Path;
-                        LoadSourceFiles(naadFis);
+                        LoadSourceFiles(item.Path);
                     }
                     else
                     {
