@@ -996,21 +996,21 @@ namespace Export
         /// CurrentLoadType is set before loading because the load reads it. A cancelled dialog leaves the
         /// current tree and CurrentLoadType unchanged.
         /// </summary>
-        private void ChooseFolderCommand_Execute(EnumLoadType flag)
+        private void ChooseFolderCommand_Execute(EnumLoadType loadType)
         {
             try
             {
-                var fldr = new CommonOpenFileDialog();
-                fldr.IsFolderPicker = true;
-                fldr.Title = flag.GetFolderDetail();
-                fldr.EnsurePathExists = true;
+                var dialog = new CommonOpenFileDialog();
+                dialog.IsFolderPicker = true;
+                dialog.Title = loadType.GetFolderDetail();
+                dialog.EnsurePathExists = true;
 
-                if (fldr.ShowDialog() == CommonFileDialogResult.Ok)
+                if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
-                    CurrentLoadType = flag;
+                    CurrentLoadType = loadType;
                     IsPopupOpen = false;
                     RefreshAfterSelection();
-                    LoadSourceFolder(fldr.FileName);
+                    LoadSourceFolder(dialog.FileName);
                 }
             }
             catch (Exception exp)
@@ -1027,26 +1027,26 @@ namespace Export
 
         #region Choose File
 
-        private void ChooseFileCommand_Execute(EnumLoadType flag)
+        private void ChooseFileCommand_Execute(EnumLoadType loadType)
         {
             try
             {
-                var fldr = new CommonOpenFileDialog();
-                fldr.Title = flag.GetDetail();
+                var dialog = new CommonOpenFileDialog();
+                dialog.Title = loadType.GetDetail();
 
                 // The filter label is the enum name followed by " Files.", and its extensions come
-                // from the same flag.
-                fldr.Filters.Add(new CommonFileDialogFilter(string.Format("{0} Files.", flag), flag.GetExtensions()));
-                fldr.EnsureFileExists = true;
-                if (fldr.ShowDialog() == CommonFileDialogResult.Ok)
+                // from the same loadType.
+                dialog.Filters.Add(new CommonFileDialogFilter(string.Format("{0} Files.", loadType), loadType.GetExtensions()));
+                dialog.EnsureFileExists = true;
+                if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
                     // Loading runs only when the dialog returned at least one file.
-                    if (fldr.FileNames.Count() > 0)
+                    if (dialog.FileNames.Count() > 0)
                     {
                         IsPopupOpen = false;
-                        CurrentLoadType = flag;
+                        CurrentLoadType = loadType;
                         RefreshAfterSelection();
-                        LoadSourceFiles(fldr.FileNames.ToArray());
+                        LoadSourceFiles(dialog.FileNames.ToArray());
                     }
                 }
             }
