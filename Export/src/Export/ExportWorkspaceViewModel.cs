@@ -1178,11 +1178,11 @@ namespace Export
             {
                 StartProcess();
                 AddRecentItems(false, path);
-                List<DirectoryItem> df = new List<DirectoryItem>();
-                df.Add(CreateFolderItem(null, path));
+                List<DirectoryItem> topLevelItems = new List<DirectoryItem>();
+                topLevelItems.Add(CreateFolderItem(null, path));
                 // Folders and AllFolders are separate lists holding the same single root item.
                 // AllFolders must be set before PopulateActionVisiblity, which walks it.
-                this.Folders = new ObservableCollection<DirectoryItem>(df);
+                this.Folders = new ObservableCollection<DirectoryItem>(topLevelItems);
                 this.AllFolders = this.Folders.ToList();
                 ExportInfo.Reset(CurrentLoadType);
                 IsFolderLoaded = true;
@@ -1200,7 +1200,7 @@ namespace Export
         /// The name is the CurrentLoadType name wrapped as a group name. For EnumLoadType.None this gives
         /// "FilesNone_Group".
         /// </summary>
-        private string GetUniqueName()
+        private string GetGroupName()
         {
             return "Files" + CurrentLoadType.ToString() + "_Group";
         }
@@ -1209,22 +1209,22 @@ namespace Export
         /// There is no try block here. An empty array makes First throw InvalidOperationException,
         /// so callers must pass at least one path. Both shown callers do.
         /// </summary>
-        private void LoadSourceFiles(params string[] imgs)
+        private void LoadSourceFiles(params string[] paths)
         {
             StartProcess();
-            AddRecentItems(true, imgs);
-            List<DirectoryItem> df = new List<DirectoryItem>();
-            DirectoryItem di = new DirectoryItem();
-            di.Files = imgs.ToList();
-            di.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
-            // The group name comes from GetUniqueName.
-            di.Name = GetUniqueName();
+            AddRecentItems(true, paths);
+            List<DirectoryItem> topLevelItems = new List<DirectoryItem>();
+            DirectoryItem group = new DirectoryItem();
+            group.Files = paths.ToList();
+            group.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
+            // The group name comes from GetGroupName.
+            group.Name = GetGroupName();
             // The group's Path is the directory of the first path only. Files from other
             // folders are still grouped under it.
-            di.Path = Path.GetDirectoryName(di.Files.First());
-            df.Add(di);
+            group.Path = Path.GetDirectoryName(group.Files.First());
+            topLevelItems.Add(group);
 
-            this.Folders = new ObservableCollection<DirectoryItem>(df);
+            this.Folders = new ObservableCollection<DirectoryItem>(topLevelItems);
             this.AllFolders = Folders.ToList();
             ExportInfo.Reset(CurrentLoadType);
             IsFolderLoaded = true;
@@ -1233,7 +1233,7 @@ namespace Export
             SendSyncNotifications();
         }
 
-        public void OnPathsDropped(params string[] imgs)
+        public void OnPathsDropped(params string[] paths)
         {
         }
 
@@ -1304,48 +1304,48 @@ namespace Export
         /// The scan is lazy. Directory.GetDirectories runs only on the first MoveNext, so its
         /// exceptions surface in the caller's ToList, inside CreateFolderItem's try.
         /// </summary>
-        public IEnumerable<DirectoryItem> EnumerateChildFolders(DirectoryItem di, string path)
+        public IEnumerable<DirectoryItem> EnumerateChildFolders(DirectoryItem parent, string path)
         {
-            foreach (string s in Directory.GetDirectories(path))
+            foreach (string folderPath in Directory.GetDirectories(path))
             {
-                yield return CreateFolderItem(di, s);
+                yield return CreateFolderItem(parent, folderPath);
             }
         }
 
         /// <summary>
-        /// Builds one tree node for the folder at path, with di as its parent. Subfolders are
+        /// Builds one tree node for the folder at path, as a child of parent. Subfolders are
         /// scanned recursively and at once, because ToList forces the lazy enumeration. If this
         /// folder's subfolder list is denied, UnauthorizedAccessException is swallowed. The node
         /// then keeps its name, path, type and parent, but SubFolders and Files stay
         /// unset. Any other IO exception reaches the caller.
         /// </summary>
-        private DirectoryItem CreateFolderItem(DirectoryItem di, string path)
+        private DirectoryItem CreateFolderItem(DirectoryItem parent, string path)
         {
-            DirectoryItem temp = new DirectoryItem();
+            DirectoryItem folder = new DirectoryItem();
 
             try
             {
-                List<string> sg = CurrentLoadType.GetSupportedExtensions();
+                List<string> supportedExtensions = CurrentLoadType.GetSupportedExtensions();
                 DirectoryInfo dir = new DirectoryInfo(path);
 
                 // Set properties.
-                temp.Name = dir.Name;
-                temp.Path = dir.FullName;
-                temp.FolderType = EnumFolderType.Folder;
-                temp.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
-                temp.Parent = di;
+                folder.Name = dir.Name;
+                folder.Path = dir.FullName;
+                folder.FolderType = EnumFolderType.Folder;
+                folder.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
+                folder.Parent = parent;
                 // SubFolders is assigned before Files. A denied GetDirectories call
                 // therefore skips the file list as well.
-                temp.SubFolders = this.EnumerateChildFolders(temp, temp.Path).ToList();
+                folder.SubFolders = this.EnumerateChildFolders(folder, folder.Path).ToList();
                 // FileInfo.Extension includes the dot and is lowercased here, so "Data.TXT" is
                 // compared as ".txt". The supported-extension list must hold lowercase,
                 // dot-prefixed entries.
-                temp.Files = dir.GetFiles().Where(p => sg.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
+                folder.Files = dir.GetFiles().Where(p => supportedExtensions.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
             }
             catch (UnauthorizedAccessException)
             {
             }
-            return temp;
+            return folder;
         }
 
         /// <summary>
@@ -1462,9 +1462,9 @@ namespace Export
         /// <summary>
         /// Records the paths under CurrentLoadType, so CurrentLoadType must be set beforehand.
         /// </summary>
-        private void AddRecentItems(bool isFile, params string[] rcnt)
+        private void AddRecentItems(bool isFile, params string[] paths)
         {
-            ExportDefaults.AddRecentItems(CurrentLoadType, isFile, rcnt);
+            ExportDefaults.AddRecentItems(CurrentLoadType, isFile, paths);
             RefreshRecentItems();
         }
 
