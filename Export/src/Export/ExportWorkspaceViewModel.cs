@@ -83,8 +83,7 @@ namespace Export
         /// </summary>
         public ExportWorkspaceViewModel()
         {
-            bool b = CurrentProductProvider.GetProduct().In(EnumProduct.ReadNotepad2Text, EnumProduct.RTFConvert, EnumProduct.OCRWord, EnumProduct.OCRWordForMac, EnumProduct.ReadDXFFile, EnumProduct.ReadDICOMFile);
-            _isMailServerRecords = b;
+            _isMailServerRecords = CurrentProductProvider.GetProduct().In(EnumProduct.ReadNotepad2Text, EnumProduct.RTFConvert, EnumProduct.OCRWord, EnumProduct.OCRWordForMac, EnumProduct.ReadDXFFile, EnumProduct.ReadDICOMFile);
         }
 
         #endregion
@@ -682,7 +681,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(SelectFolderCommand_CanExecute);
+                return new RelayCommand(SelectFolderCommand_Execute);
             }
         }
 
@@ -690,7 +689,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumLoadType>(ChooseFolderCommand_CanExecute);
+                return new RelayCommand<EnumLoadType>(ChooseFolderCommand_Execute);
             }
         }
 
@@ -698,7 +697,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumLoadType>(ChooseFileCommand_CanExecute);
+                return new RelayCommand<EnumLoadType>(ChooseFileCommand_Execute);
             }
         }
 
@@ -706,7 +705,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(ClearFilesFoldersCommand_CanExecute);
+                return new RelayCommand(ClearFilesFoldersCommand_Execute);
             }
         }
 
@@ -714,7 +713,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<EnumExportType>(ExportCommand_CanExecute);
+                return new RelayCommand<EnumExportType>(ExportCommand_Execute);
             }
         }
 
@@ -722,7 +721,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(AboutCommand_CanExecute);
+                return new RelayCommand(AboutCommand_Execute);
             }
         }
 
@@ -730,7 +729,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(RegisterCommand_CanExecute);
+                return new RelayCommand(RegisterCommand_Execute);
             }
         }
 
@@ -747,7 +746,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(OpenFolderCommand_CanExecute);
+                return new RelayCommand(OpenFolderCommand_Execute);
             }
         }
 
@@ -755,7 +754,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(CompactViewCommand_CanExecute);
+                return new RelayCommand(CompactViewCommand_Execute);
             }
         }
 
@@ -763,7 +762,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(FolderCheckChangedCommand_CanExecute);
+                return new RelayCommand(FolderCheckChangedCommand_Execute);
             }
         }
 
@@ -771,7 +770,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(CancelCommand_CanExecute);
+                return new RelayCommand(CancelCommand_Execute);
             }
         }
 
@@ -779,7 +778,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(OpenSearchOptionCommand_CanExecute);
+                return new RelayCommand(OpenSearchOptionCommand_Execute);
             }
         }
 
@@ -787,7 +786,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand(ClearFilterResultCommand_CanExecute);
+                return new RelayCommand(ClearFilterResultCommand_Execute);
             }
         }
 
@@ -997,21 +996,21 @@ namespace Export
         /// CurrentLoadType is set before loading because the load reads it. A cancelled dialog leaves the
         /// current tree and CurrentLoadType unchanged.
         /// </summary>
-        private void ChooseFolderCommand_CanExecute(EnumLoadType flag)
+        private void ChooseFolderCommand_Execute(EnumLoadType loadType)
         {
             try
             {
-                var fldr = new CommonOpenFileDialog();
-                fldr.IsFolderPicker = true;
-                fldr.Title = flag.GetFolderDetail();
-                fldr.EnsurePathExists = true;
+                var dialog = new CommonOpenFileDialog();
+                dialog.IsFolderPicker = true;
+                dialog.Title = loadType.GetFolderDetail();
+                dialog.EnsurePathExists = true;
 
-                if (fldr.ShowDialog() == CommonFileDialogResult.Ok)
+                if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
-                    CurrentLoadType = flag;
+                    CurrentLoadType = loadType;
                     IsPopupOpen = false;
                     RefreshAfterSelection();
-                    LoadSourceFolder(fldr.FileName);
+                    LoadSourceFolder(dialog.FileName);
                 }
             }
             catch (Exception exp)
@@ -1028,26 +1027,26 @@ namespace Export
 
         #region Choose File
 
-        private void ChooseFileCommand_CanExecute(EnumLoadType flag)
+        private void ChooseFileCommand_Execute(EnumLoadType loadType)
         {
             try
             {
-                var fldr = new CommonOpenFileDialog();
-                fldr.Title = flag.GetDetail();
+                var dialog = new CommonOpenFileDialog();
+                dialog.Title = loadType.GetDetail();
 
                 // The filter label is the enum name followed by " Files.", and its extensions come
-                // from the same flag.
-                fldr.Filters.Add(new CommonFileDialogFilter(string.Format("{0} Files.", flag), flag.GetExtensions()));
-                fldr.EnsureFileExists = true;
-                if (fldr.ShowDialog() == CommonFileDialogResult.Ok)
+                // from the same loadType.
+                dialog.Filters.Add(new CommonFileDialogFilter(string.Format("{0} Files.", loadType), loadType.GetExtensions()));
+                dialog.EnsureFileExists = true;
+                if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
                     // Loading runs only when the dialog returned at least one file.
-                    if (fldr.FileNames.Count() > 0)
+                    if (dialog.FileNames.Count() > 0)
                     {
                         IsPopupOpen = false;
-                        CurrentLoadType = flag;
+                        CurrentLoadType = loadType;
                         RefreshAfterSelection();
-                        LoadSourceFiles(fldr.FileNames.ToArray());
+                        LoadSourceFiles(dialog.FileNames.ToArray());
                     }
                 }
             }
@@ -1101,7 +1100,7 @@ namespace Export
         /// Export type and CurrentLoadType are handed over before Execute. IsProcessing is true only while
         /// Execute itself runs. OnExportCompleted is the completion callback.
         /// </summary>
-        private void ExportCommand_CanExecute(EnumExportType exportType)
+        private void ExportCommand_Execute(EnumExportType exportType)
         {
             try
             {
@@ -1126,7 +1125,7 @@ namespace Export
 
         #region About_Window And Register_Window Open
 
-        private void AboutCommand_CanExecute()
+        private void AboutCommand_Execute()
         {
             Action act = ActionOpenAboutWindow;
             if (act == null)
@@ -1137,7 +1136,7 @@ namespace Export
             act();
         }
 
-        private void RegisterCommand_CanExecute()
+        private void RegisterCommand_Execute()
         {
             OpenRegisterWindow();
         }
@@ -1179,12 +1178,11 @@ namespace Export
             {
                 StartProcess();
                 AddRecentItems(false, path);
-                List<DirectoryItem> df = new List<DirectoryItem>();
-                DirectoryItem di = CreateFolderItem(null, path);
-                df.Add(di);
+                List<DirectoryItem> topLevelItems = new List<DirectoryItem>();
+                topLevelItems.Add(CreateFolderItem(null, path));
                 // Folders and AllFolders are separate lists holding the same single root item.
                 // AllFolders must be set before PopulateActionVisiblity, which walks it.
-                this.Folders = new ObservableCollection<DirectoryItem>(df);
+                this.Folders = new ObservableCollection<DirectoryItem>(topLevelItems);
                 this.AllFolders = this.Folders.ToList();
                 ExportInfo.Reset(CurrentLoadType);
                 IsFolderLoaded = true;
@@ -1202,7 +1200,7 @@ namespace Export
         /// The name is the CurrentLoadType name wrapped as a group name. For EnumLoadType.None this gives
         /// "FilesNone_Group".
         /// </summary>
-        private string GetUniqueName()
+        private string GetGroupName()
         {
             return "Files" + CurrentLoadType.ToString() + "_Group";
         }
@@ -1211,22 +1209,22 @@ namespace Export
         /// There is no try block here. An empty array makes First throw InvalidOperationException,
         /// so callers must pass at least one path. Both shown callers do.
         /// </summary>
-        private void LoadSourceFiles(params string[] imgs)
+        private void LoadSourceFiles(params string[] paths)
         {
             StartProcess();
-            AddRecentItems(true, imgs);
-            List<DirectoryItem> df = new List<DirectoryItem>();
-            DirectoryItem di = new DirectoryItem();
-            di.Files = imgs.ToList();
-            di.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
-            // The group name comes from GetUniqueName.
-            di.Name = GetUniqueName();
+            AddRecentItems(true, paths);
+            List<DirectoryItem> topLevelItems = new List<DirectoryItem>();
+            DirectoryItem group = new DirectoryItem();
+            group.Files = paths.ToList();
+            group.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
+            // The group name comes from GetGroupName.
+            group.Name = GetGroupName();
             // The group's Path is the directory of the first path only. Files from other
             // folders are still grouped under it.
-            di.Path = Path.GetDirectoryName(di.Files.First());
-            df.Add(di);
+            group.Path = Path.GetDirectoryName(group.Files.First());
+            topLevelItems.Add(group);
 
-            this.Folders = new ObservableCollection<DirectoryItem>(df);
+            this.Folders = new ObservableCollection<DirectoryItem>(topLevelItems);
             this.AllFolders = Folders.ToList();
             ExportInfo.Reset(CurrentLoadType);
             IsFolderLoaded = true;
@@ -1235,7 +1233,7 @@ namespace Export
             SendSyncNotifications();
         }
 
-        public void OnPathsDropped(params string[] imgs)
+        public void OnPathsDropped(params string[] paths)
         {
         }
 
@@ -1272,9 +1270,7 @@ namespace Export
         /// </summary>
         private void SendSyncNotifications()
         {
-            EnumProduct me = CurrentProductProvider.GetProduct();
-
-            if (me.In(EnumProduct.ConvertToTIFF, EnumProduct.MultipleWordToPDF, EnumProduct.Images2PDF, EnumProduct.ExcelFiles2PDF, EnumProduct.ArrangeFilesSeparately, EnumProduct.ArrangeFilesSeparately_Mac, EnumProduct.ArrangeFilesSeparately_Linux, EnumProduct.HTML2PDF, EnumProduct.CSV2PDF, EnumProduct.PPT2PDF, EnumProduct.AllPages2PDF, EnumProduct.ConverttoPDFPortfolioFolder, EnumProduct.ConvertSelectedFilesToHTML))
+            if (CurrentProductProvider.GetProduct().In(EnumProduct.ConvertToTIFF, EnumProduct.MultipleWordToPDF, EnumProduct.Images2PDF, EnumProduct.ExcelFiles2PDF, EnumProduct.ArrangeFilesSeparately, EnumProduct.ArrangeFilesSeparately_Mac, EnumProduct.ArrangeFilesSeparately_Linux, EnumProduct.HTML2PDF, EnumProduct.CSV2PDF, EnumProduct.PPT2PDF, EnumProduct.AllPages2PDF, EnumProduct.ConverttoPDFPortfolioFolder, EnumProduct.ConvertSelectedFilesToHTML))
             {
                 this.NotifyPropertyChanged("FileOrFolder");
                 return;
@@ -1308,50 +1304,48 @@ namespace Export
         /// The scan is lazy. Directory.GetDirectories runs only on the first MoveNext, so its
         /// exceptions surface in the caller's ToList, inside CreateFolderItem's try.
         /// </summary>
-        public IEnumerable<DirectoryItem> EnumerateChildFolders(DirectoryItem di, string path)
+        public IEnumerable<DirectoryItem> EnumerateChildFolders(DirectoryItem parent, string path)
         {
-            string[] paths = Directory.GetDirectories(path);
-
-            foreach (string s in paths)
+            foreach (string folderPath in Directory.GetDirectories(path))
             {
-                yield return CreateFolderItem(di, s);
+                yield return CreateFolderItem(parent, folderPath);
             }
         }
 
         /// <summary>
-        /// Builds one tree node for the folder at path, with di as its parent. Subfolders are
+        /// Builds one tree node for the folder at path, as a child of parent. Subfolders are
         /// scanned recursively and at once, because ToList forces the lazy enumeration. If this
         /// folder's subfolder list is denied, UnauthorizedAccessException is swallowed. The node
         /// then keeps its name, path, type and parent, but SubFolders and Files stay
         /// unset. Any other IO exception reaches the caller.
         /// </summary>
-        private DirectoryItem CreateFolderItem(DirectoryItem di, string path)
+        private DirectoryItem CreateFolderItem(DirectoryItem parent, string path)
         {
-            DirectoryItem temp = new DirectoryItem();
+            DirectoryItem folder = new DirectoryItem();
 
             try
             {
-                List<string> sg = CurrentLoadType.GetSupportedExtensions();
+                List<string> supportedExtensions = CurrentLoadType.GetSupportedExtensions();
                 DirectoryInfo dir = new DirectoryInfo(path);
 
                 // Set properties.
-                temp.Name = dir.Name;
-                temp.Path = dir.FullName;
-                temp.FolderType = EnumFolderType.Folder;
-                temp.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
-                temp.Parent = di;
+                folder.Name = dir.Name;
+                folder.Path = dir.FullName;
+                folder.FolderType = EnumFolderType.Folder;
+                folder.IsRootDirectory = Boolean.FalseString.Equals(bool.TrueString);
+                folder.Parent = parent;
                 // SubFolders is assigned before Files. A denied GetDirectories call
                 // therefore skips the file list as well.
-                temp.SubFolders = this.EnumerateChildFolders(temp, temp.Path).ToList();
+                folder.SubFolders = this.EnumerateChildFolders(folder, folder.Path).ToList();
                 // FileInfo.Extension includes the dot and is lowercased here, so "Data.TXT" is
                 // compared as ".txt". The supported-extension list must hold lowercase,
                 // dot-prefixed entries.
-                temp.Files = dir.GetFiles().Where(p => sg.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
+                folder.Files = dir.GetFiles().Where(p => supportedExtensions.Contains(p.Extension.ToLower())).Select(p => p.FullName).ToList();
             }
             catch (UnauthorizedAccessException)
             {
             }
-            return temp;
+            return folder;
         }
 
         /// <summary>
@@ -1414,7 +1408,7 @@ namespace Export
         {
             get
             {
-                return new RelayCommand<RecentItem>(RecentFilesCommand_CanExecute);
+                return new RelayCommand<RecentItem>(RecentFilesCommand_Execute);
             }
         }
 
@@ -1423,7 +1417,7 @@ namespace Export
         /// update use the item's type. A missing path with LoadType None does nothing but refresh
         /// the list.
         /// </summary>
-        private void RecentFilesCommand_CanExecute(RecentItem item)
+        private void RecentFilesCommand_Execute(RecentItem item)
         {
             try
             {
@@ -1433,9 +1427,7 @@ namespace Export
                     if (item.IsFile)
                     {
                         IsPopupOpen = false;
-                        string[] naadFis = new string[1];
-                        naadFis[0] = item.Path;
-                        LoadSourceFiles(naadFis);
+                        LoadSourceFiles(item.Path);
                     }
                     else
                     {
@@ -1470,9 +1462,9 @@ namespace Export
         /// <summary>
         /// Records the paths under CurrentLoadType, so CurrentLoadType must be set beforehand.
         /// </summary>
-        private void AddRecentItems(bool isFile, params string[] rcnt)
+        private void AddRecentItems(bool isFile, params string[] paths)
         {
-            ExportDefaults.AddRecentItems(CurrentLoadType, isFile, rcnt);
+            ExportDefaults.AddRecentItems(CurrentLoadType, isFile, paths);
             RefreshRecentItems();
         }
 
@@ -1480,12 +1472,12 @@ namespace Export
 
         #region Using Button Action
 
-        private void SelectFolderCommand_CanExecute()
+        private void SelectFolderCommand_Execute()
         {
             SelectFolder();
         } // SelectFolder Methods
 
-        private void ClearFilesFoldersCommand_CanExecute()
+        private void ClearFilesFoldersCommand_Execute()
         {
             ClearFilesFolders();
         } // ClearFilesFolders Methods
@@ -1493,7 +1485,7 @@ namespace Export
         /// <summary>
         /// Requires SelectedFolder to be set. For a file group it opens the first file's directory.
         /// </summary>
-        private void OpenFolderCommand_CanExecute()
+        private void OpenFolderCommand_Execute()
         {
             Process.Start(SelectedFolder.Path);
         } // OpenFolder Methods
@@ -1502,17 +1494,17 @@ namespace Export
         /// The IsCompactView setter only raises notifications. Preview flags are recomputed here
         /// instead.
         /// </summary>
-        private void CompactViewCommand_CanExecute()
+        private void CompactViewCommand_Execute()
         {
             PopulateActionVisiblity();
         } // Compact View
 
-        private void FolderCheckChangedCommand_CanExecute()
+        private void FolderCheckChangedCommand_Execute()
         {
             ClearStartupFlag();
         } // On CheckBox Change Selection
 
-        private void CancelCommand_CanExecute()
+        private void CancelCommand_Execute()
         {
             CancelLoading();
         } // Cancel Method
@@ -1520,12 +1512,12 @@ namespace Export
         /// <summary>
         /// Toggles the panel. The setter also raises ArrowDirection.
         /// </summary>
-        private void OpenSearchOptionCommand_CanExecute()
+        private void OpenSearchOptionCommand_Execute()
         {
             this.IsSearchOptionVisible = !(this.IsSearchOptionVisible);
         } // Select Search Filter
 
-        private void ClearFilterResultCommand_CanExecute()
+        private void ClearFilterResultCommand_Execute()
         {
             ClearFilterResult();
         }
