@@ -80,11 +80,11 @@ namespace DocumentCompressor.Tests
             }
             else if (kind == "xlsx")
             {
-                WorksheetTextExporter.Compress(source, output, 40L);
+                SpreadsheetConverter.Compress(source, output, 40L);
             }
             else
             {
-                PresentationTextSource.Compress(source, output, 40L);
+                PresentationConverter.Compress(source, output, 40L);
             }
 
             Assert.True(new FileInfo(output).Length < new FileInfo(source).Length);
@@ -109,7 +109,7 @@ namespace DocumentCompressor.Tests
             File.WriteAllBytes(doc, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1, 0, 0, 0, 0 });
 
             Assert.Throws<NotSupportedException>(() => WordCompressor.Compress(doc, Path.Combine(folder, "out.doc"), 50, false));
-            Assert.Throws<NotSupportedException>(() => ConverterPlaceholder.ConvertDocument(doc, folder, out _));
+            Assert.Throws<NotSupportedException>(() => PreviewConverter.ConvertDocument(doc, folder, out _));
         }
 
         [Fact]
@@ -145,7 +145,7 @@ namespace DocumentCompressor.Tests
             TestFiles.WriteZip(pptx, CompressionLevel.Optimal,
                 ("ppt/slides/slide10.xml", TestFiles.Slide("Third")), ("ppt/slides/slide2.xml", TestFiles.Slide("Second")), ("ppt/slides/slide1.xml", TestFiles.Slide("R&D first")));
 
-            PresentationTextSource.Convert(pptx, folder, out List<string> pages);
+            PresentationConverter.Convert(pptx, folder, out List<string> pages);
 
             Assert.Equal(3, pages.Count);
             Assert.Contains("<p>R&amp;D first</p>", File.ReadAllText(pages[0]));
@@ -163,7 +163,7 @@ namespace DocumentCompressor.Tests
                 ("xl/worksheets/sheet1.xml", Encoding.UTF8.GetBytes("<worksheet " + ns + "><sheetData><row r=\"1\">"
                     + "<c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"C1\"><v>42.5</v></c></row></sheetData></worksheet>")));
 
-            WorksheetTextExporter.Convert(xlsx, folder, out List<string> pages);
+            SpreadsheetConverter.Convert(xlsx, folder, out List<string> pages);
 
             Assert.Contains("<tr><td>Name</td><td></td><td>42.5</td></tr>", File.ReadAllText(Assert.Single(pages)));
         }

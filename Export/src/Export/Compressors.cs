@@ -76,7 +76,7 @@ namespace Export
         }
     }
 
-    internal static partial class WorksheetTextExporter
+    internal static partial class SpreadsheetConverter
     {
         public static void Compress(string sourcePath, string outputPath, long quality)
         {
@@ -84,7 +84,7 @@ namespace Export
         }
     }
 
-    internal static partial class PresentationTextSource
+    internal static partial class PresentationConverter
     {
         public static void Compress(string sourcePath, string outputPath, long quality)
         {

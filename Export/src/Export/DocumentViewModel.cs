@@ -592,23 +592,23 @@ namespace Export
 			string extension = Path.GetExtension(file.Path);
 			if (new string[2] { ".svg", ".vml" }.Contains(extension, StringComparer.OrdinalIgnoreCase))
 			{
-				ConverterPlaceholder.ConvertVectorImage(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				PreviewConverter.ConvertVectorImage(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			else if (string.Equals(extension, ".emf", StringComparison.OrdinalIgnoreCase))
 			{
-				ConverterPlaceholder.ConvertEmf(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				PreviewConverter.ConvertEmf(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			else if (documentExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
-				ConverterPlaceholder.ConvertDocument(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				PreviewConverter.ConvertDocument(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			else if (presentationExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
-				PresentationTextSource.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				PresentationConverter.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			else if (spreadsheetExtensions.Any(item => string.Equals(item, extension, StringComparison.OrdinalIgnoreCase)))
 			{
-				WorksheetTextExporter.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
+				SpreadsheetConverter.Convert(file.Path, ViewModelBase.TempFolderPath, out pagePaths);
 			}
 			// With zero pages, CurrentPage and lastValidPage return to 0, as before any page was
 			// shown, and HTMLPage stays empty.

@@ -13,7 +13,7 @@ using UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor;
 
 namespace Export
 {
-    internal static class ConverterPlaceholder
+    internal static class PreviewConverter
     {
         private static readonly HashSet<string> RtfDestinations = new HashSet<string>
         {
@@ -172,7 +172,7 @@ namespace Export
         }
     }
 
-    internal static partial class PresentationTextSource
+    internal static partial class PresentationConverter
     {
         public static void Convert(string sourcePath, string tempFolder, out List<string> pagePaths)
         {
@@ -198,7 +198,7 @@ namespace Export
         }
     }
 
-    internal static partial class WorksheetTextExporter
+    internal static partial class SpreadsheetConverter
     {
         public static void Convert(string sourcePath, string tempFolder, out List<string> pagePaths)
         {

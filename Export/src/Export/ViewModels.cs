@@ -654,13 +654,13 @@ namespace Export
 
             if (spreadsheetExtensions.Any(context.MatchesSpreadsheetExtension))
             {
-                WorksheetTextExporter.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
+                SpreadsheetConverter.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
                 return;
             }
 
             if (presentationExtensions.Any(context.MatchesPresentationExtension))
             {
-                PresentationTextSource.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
+                PresentationConverter.Compress(sourcePath, outputPath, ImageCompressQualityLevel);
                 return;
             }
 
