@@ -25,7 +25,7 @@ namespace Export {
 
             // The product is read once here for the four registrations below; later steps read the
             // provider again.
-            EnumProduct product = CurrentProductProvider.Get();
+            EnumProduct product = CurrentProductProvider.GetProduct();
             SelfHolder400.Set(SelfHolder102.Get(product));
             LicenseRegistrar.Register(SelfHolder320.Get(product));
             ValueRegistrar.Register(ValueResolver.Resolve(product));
@@ -57,7 +57,7 @@ namespace Export {
 
             // This runs after the product is set, since every branch compares against the current
             // product.
-            RegisterProductPaths(CurrentProductProvider.Get());
+            RegisterProductPaths(CurrentProductProvider.GetProduct());
 
             // Both folders are created before any product file is checked or written.
             Directory.CreateDirectory(BaseDirectoryProvider.Get());
@@ -187,7 +187,7 @@ namespace Export {
         /// Product offsets step by four, for example 100, 104, 108.
         /// </summary>
         private static bool IsProduct(int constantOffset) {
-            return (int)CurrentProductProvider.Get() == EmbeddedResources.GetInt32(constantOffset);
+            return (int)CurrentProductProvider.GetProduct() == EmbeddedResources.GetInt32(constantOffset);
         }
 
         /// <summary>

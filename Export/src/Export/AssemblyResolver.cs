@@ -19,8 +19,8 @@ namespace Export {
             AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
             AppDomain.CurrentDomain.ReflectionOnlyAssemblyResolve += OnReflectionOnlyAssemblyResolve;
             var callingAssembly = Assembly.GetCallingAssembly();
-            var sFilename = OnReflectionOnlyAssemblyResolve(callingAssembly);
-			loadedAssembly = Assembly.LoadFile(sFilename);
+            var fileName = GetLocation(callingAssembly);
+			loadedAssembly = Assembly.LoadFile(fileName);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Export
         /// <summary>
         /// The file the calling assembly was loaded from.
         /// </summary>
-        private static string OnReflectionOnlyAssemblyResolve(Assembly callingAssembly)
+        private static string GetLocation(Assembly callingAssembly)
         {
             return callingAssembly.Location;
         }

@@ -18,11 +18,6 @@ namespace Export
     {
         internal static EnumProduct Product;
 
-        internal static EnumProduct Get()
-        {
-            return Product;
-        }
-
         internal static EnumProduct GetProduct()
         {
             return Product;

@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -91,13 +90,13 @@ namespace Export
         private static bool isInitialized = false;
 
         [DllImport("kernel32.dll", EntryPoint = "SetLastError", ExactSpelling = true)]
-        internal static extern void SetLastError([In] uint p0);
+        internal static extern void SetLastError([In] uint dwErrCode);
 
         [DllImport("kernel32.dll", EntryPoint = "CloseHandle", ExactSpelling = true)]
-        internal static extern int CloseHandle([In] IntPtr p0);
+        internal static extern int CloseHandle([In] IntPtr hObject);
 
         [DllImport("kernel32.dll", EntryPoint = "OpenProcess", ExactSpelling = true)]
-        internal static extern IntPtr OpenProcess([In] uint p0, [In] int p1, [In] uint p2);
+        internal static extern IntPtr OpenProcess([In] uint dwDesiredAccess, [In] int bInheritHandle, [In] uint dwProcessId);
 
         [DllImport("kernel32.dll", EntryPoint = "GetCurrentProcessId", ExactSpelling = true)]
         internal static extern uint GetCurrentProcessIdValue();
@@ -106,7 +105,7 @@ namespace Export
         /// SetLastError is on, so Marshal.GetLastWin32Error is meaningful after a failed load.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "LoadLibrary", CharSet = CharSet.Auto, SetLastError = true)]
-        internal static extern IntPtr LoadLibrary([In] string p0);
+        internal static extern IntPtr LoadLibrary([In] string lpLibFileName);
 
         /// <summary>
         /// Each GetProcAddress overload lets the marshaller turn the returned function pointer into
@@ -114,29 +113,29 @@ namespace Export
         /// narrow strings.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.NtQueryInformationProcessDelegate GetProcAddressNtQuery([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.NtQueryInformationProcessDelegate GetProcAddressNtQuery([In] IntPtr hModule, [In] string lpProcName);
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.NtQueryInformationProcessDebugPortDelegate GetProcAddressDebugPort([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.NtQueryInformationProcessDebugPortDelegate GetProcAddressDebugPort([In] IntPtr hModule, [In] string lpProcName);
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.CheckRemoteDebuggerPresentDelegate GetProcAddressRemoteDebugger([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.CheckRemoteDebuggerPresentDelegate GetProcAddressRemoteDebugger([In] IntPtr hModule, [In] string lpProcName);
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.IsDebuggerPresentDelegate GetProcAddressIsDebuggerPresent([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.IsDebuggerPresentDelegate GetProcAddressIsDebuggerPresent([In] IntPtr hModule, [In] string lpProcName);
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.OutputDebugStringDelegate GetProcAddressOutputDebugString([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.OutputDebugStringDelegate GetProcAddressOutputDebugString([In] IntPtr hModule, [In] string lpProcName);
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        internal static extern NativeMethods.EnumWindowsDelegate GetProcAddressEnumWindows([In] IntPtr p0, [In] string p1);
+        internal static extern NativeMethods.EnumWindowsDelegate GetProcAddressEnumWindows([In] IntPtr hModule, [In] string lpProcName);
 
         /// <summary>
-        /// The StringBuilder must have at least p2 characters of capacity, since p2 tells the
-        /// native side how much it may write.
+        /// The StringBuilder must have at least nMaxCount characters of capacity, since nMaxCount
+        /// tells the native side how much it may write.
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "GetClassName", CharSet = CharSet.Auto)]
-        internal static extern int GetClassName([In] IntPtr p0, [In][Out] StringBuilder p1, [In] int p2);
+        internal static extern int GetClassName([In] IntPtr hWnd, [In][Out] StringBuilder lpClassName, [In] int nMaxCount);
     }
     public sealed class OpenLinkViewModel : ViewModelBase
     {
@@ -875,13 +874,11 @@ namespace Export
     }
     public static class CommandLineBuilder
     {
-        [SpecialName]
         public static string GetArgumentPrefix()
         {
             return ResourceLoader.GetString(14294);
         }
 
-        [SpecialName]
         public static string BuildArguments()
         {
             // Slots are filled at indices read from stored values, so the order of the pieces is
