@@ -21,7 +21,7 @@ namespace Export
         public void Execute(Action onCompleted)
         {
             CloseAction = onCompleted;
-            folders = new List<DirectoryItem>();
+            FinishedFolders = new List<DirectoryItem>();
             OpenFileWindow.DirectoryList.Clear();
             OpenFileWindow.DirectoryList.AddRange((ExportWorkspaceViewModel.Instance.AllFolders ?? Enumerable.Empty<DirectoryItem>()).GetAllDirectoryItems().Where(folder => folder.IsChecked == true && folder.FileCount > 0));
             RefreshExportProperties();

@@ -429,7 +429,7 @@ namespace Export
         /// Holds the folders ExportItem has finished, as distinct from Folders. Its count is what
         /// the progress display shows.
         /// </summary>
-        public List<DirectoryItem> folders
+        public List<DirectoryItem> FinishedFolders
         {
             get
             {
@@ -437,7 +437,7 @@ namespace Export
             }
             set
             {
-                if (!ReferenceEquals(folders, value))
+                if (!ReferenceEquals(FinishedFolders, value))
                 {
                     folderList = value;
                     OnPropertyChanged(ResourceLoader.GetString(5404));
@@ -600,7 +600,7 @@ namespace Export
                 // therefore stays pending.
                 if (!cancellationToken.IsCancellationRequested)
                 {
-                    folders.Add(directoryItem);
+                    FinishedFolders.Add(directoryItem);
                     RecordExportedFolder(directory);
                     ExportedFiles.Clear();
                 }
@@ -622,7 +622,7 @@ namespace Export
 
                 // The progress count is the number of fully processed folders, not the number of
                 // files.
-                ExportedFileCount = folders.Count;
+                ExportedFileCount = FinishedFolders.Count;
             }
 
             return EmbeddedResources.GetInt32(1620) != 0;
