@@ -60,8 +60,8 @@ namespace Export {
             RegisterProductPaths(CurrentProductProvider.GetProduct());
 
             // Both folders are created before any product file is checked or written.
-            Directory.CreateDirectory(BaseDirectoryProvider.Get());
-            Directory.CreateDirectory(SelfHolder025.Get());
+            Directory.CreateDirectory(BaseDirectoryProvider.Value);
+            Directory.CreateDirectory(SelfHolder025.Value);
 
             EnsureProductFiles();
 
@@ -110,7 +110,7 @@ namespace Export {
                 // This product also stores a path under the SelfHolder025 folder rather than the
                 // base directory.
                 SelfHolder280.Value = InBaseDirectory(743);
-                ThemeDirectoryProvider.Value = Path.Combine(SelfHolder025.Get(), ResourceLoader.GetString(770));
+                ThemeDirectoryProvider.Value = Path.Combine(SelfHolder025.Value, ResourceLoader.GetString(770));
             } else if (IsProduct(144)) {
                 SelfHolder252.Value = InBaseDirectory(805);
             } else if (IsProduct(148)) {
@@ -132,53 +132,53 @@ namespace Export {
         /// Several products share the SelfHolder090 file.
         /// </summary>
         private static void EnsureProductFiles() {
-            EnsureFile(ProductDataPathProvider.Get());
-            EnsureFile(CacheDirectoryProvider.Get());
+            EnsureFile(ProductDataPathProvider.Value);
+            EnsureFile(CacheDirectoryProvider.Value);
 
             if (IsProduct(168)) {
-                EnsureFile(SelfHolder090.Get());
+                EnsureFile(SelfHolder090.Value);
             } else if (IsProduct(172)) {
-                EnsureFile(SelfHolder090.Get());
+                EnsureFile(SelfHolder090.Value);
             } else if (IsProduct(176)) {
-                EnsureFile(SelfHolder189.Get());
+                EnsureFile(SelfHolder189.Value);
             } else if (IsProduct(180)) {
-                EnsureFile(FontDirectoryProvider.Get());
+                EnsureFile(FontDirectoryProvider.Value);
             } else if (IsProduct(184)) {
-                EnsureFile(SelfHolder362.Get());
+                EnsureFile(SelfHolder362.Value);
             } else if (IsProduct(188)) {
-                EnsureFile(SelfHolder090.Get());
+                EnsureFile(SelfHolder090.Value);
             } else if (IsProduct(192)) {
-                EnsureFile(SelfHolder009.Get());
+                EnsureFile(SelfHolder009.Value);
             } else if (IsProduct(196)) {
-                EnsureFile(SelfHolder090.Get());
+                EnsureFile(SelfHolder090.Value);
             } else if (IsProduct(200)) {
-                EnsureFile(SelfHolder063.Get());
+                EnsureFile(SelfHolder063.Value);
             } else if (IsProduct(204)) {
-                EnsureFile(SelfHolder145.Get());
+                EnsureFile(SelfHolder145.Value);
             } else if (IsProduct(208)) {
-                EnsureFile(SelfHolder308.Get());
+                EnsureFile(SelfHolder308.Value);
             } else if (IsProduct(212)) {
-                EnsureFile(SelfHolder090.Get());
+                EnsureFile(SelfHolder090.Value);
             } else if (IsProduct(216)) {
-                EnsureFile(SelfHolder226.Get());
+                EnsureFile(SelfHolder226.Value);
             } else if (IsProduct(220)) {
-                EnsureFile(PluginDirectoryProvider.Get());
+                EnsureFile(PluginDirectoryProvider.Value);
             } else if (IsProduct(224)) {
-                EnsureFile(SelfHolder280.Get());
-                EnsureFile(ThemeDirectoryProvider.Get());
+                EnsureFile(SelfHolder280.Value);
+                EnsureFile(ThemeDirectoryProvider.Value);
             } else if (IsProduct(228)) {
-                EnsureFile(SelfHolder252.Get());
+                EnsureFile(SelfHolder252.Value);
             } else if (IsProduct(232)) {
-                EnsureFile(HistoryDirectoryProvider.Get());
+                EnsureFile(HistoryDirectoryProvider.Value);
             } else if (IsProduct(236)) {
-                EnsureFile(SessionDirectoryProvider.Get());
+                EnsureFile(SessionDirectoryProvider.Value);
             } else if (IsProduct(240)) {
-                EnsureFile(SelfHolder388.Get());
+                EnsureFile(SelfHolder388.Value);
             } else if (IsProduct(244)) {
-                EnsureFile(ModelDirectoryProvider.Get());
-                EnsureFile(ResourceDirectoryProvider.Get());
+                EnsureFile(ModelDirectoryProvider.Value);
+                EnsureFile(ResourceDirectoryProvider.Value);
             } else if (IsProduct(248)) {
-                EnsureFile(SelfHolder117.Get());
+                EnsureFile(SelfHolder117.Value);
             }
         }
 
@@ -194,7 +194,7 @@ namespace Export {
         /// Joins the base directory with the string resource at this index.
         /// </summary>
         private static string InBaseDirectory(int stringIndex) {
-            return Path.Combine(BaseDirectoryProvider.Get(), ResourceLoader.GetString(stringIndex));
+            return Path.Combine(BaseDirectoryProvider.Value, ResourceLoader.GetString(stringIndex));
         }
 
         /// <summary>

@@ -109,230 +109,115 @@ namespace Export
     internal sealed class BaseDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class ProductDataPathProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class CacheDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder025
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder090
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder189
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class FontDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder362
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder009
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder063
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder145
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder308
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder226
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class PluginDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder280
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class ThemeDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder252
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class HistoryDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SessionDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder388
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class ModelDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class ResourceDirectoryProvider
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 
     internal sealed class SelfHolder117
     {
         internal static string Value;
-
-        internal static string Get()
-        {
-            return Value;
-        }
     }
 }
